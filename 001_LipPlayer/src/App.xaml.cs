@@ -1,0 +1,88 @@
+using System;
+using System.Reactive.Linq;
+using Akavache;
+using FFImageLoading;
+using Rg.Plugins.Popup.Extensions;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Lip.Player.Util;
+using Lip.Player.Util.SkinUtil;
+using Lip.Player.Models;
+using Lip.Player.Contexts;
+using Lip.Player.Synchronization;
+using Lip.Player.Services;
+using Lip.Player.Views.Pages;
+using Lip.Player.Views.PopupNotifications;
+using Lip.Player.Views.Components.PopupOptionsComponents;
+using Lip.Player.Views.Components.PopupOptionsComponents.LicenseDetails;
+
+namespace Lip.Player
+{
+	public partial class App : Application
+	{
+		/// <summary>
+		/// The static flag turns later calls into no-ops, so the cache name and date kind are set
+		/// only once per process.
+		/// </summary>
+		static bool isInit = false;
+		public static void Init()
+		{
+			if (!isInit)
+			{
+				BlobCache.ApplicationName = "CyreVik";
+				// DateTimes read back from the cache are converted to local time.
+				BlobCache.ForcedDateTimeKind = DateTimeKind.Local;
+
+				isInit = true;
+			}
+		}
+
+		public App()
+		{
+			// Implicit styles set in code: frames lose their shadow, and grids lose margin,
+			// padding and spacing.
+			Current.Resources = new ResourceDictionary
+			{
+				new Style(typeof(Frame)) { Setters = { new Setter() { Property = Frame.HasShadowProperty, Value = false } } },
+				new Style(typeof(Grid))
+				{
+					Setters =
+					{
+						new Setter() { Property = View.MarginProperty, Value = new Thickness(0) },
+						new Setter() { Property = Layout.PaddingProperty, Value = new Thickness(0) },
+						new Setter() { Property = Grid.RowSpacingProperty, Value = 0 },
+						new Setter() { Property = Grid.ColumnSpacingProperty, Value = 0 }
+					}
+				}
+			};
+
+			InitializeComponent();
+			Init();
+
+			SynchronizationScheduler.Instance.Start();
+			LoadingScheduler.Instance.Start();
+			DownloadScheduler.Instance.Start();
+
+
+			MainPage = new NavigationPage(new SplashPage());
+		}
+
+		protected override void OnStart()
+		{
+		}
+
+		/// <summary>
+		/// Periodic sync is stopped while the app sleeps and restarted on resume; OnStart does not
+		/// start it.
+		/// </summary>
+		protected override void OnSleep()
+		{
+			InitializationContext.StopPeriodicSynchronization();
+		}
+
+		protected override void OnResume()
+		{
+			InitializationContext.StartPeriodicSynchronization();
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace Lip.Player.Synchronization
+{
+    /// <summary>
+    /// None is 0, so an unset status reads as None.
+    /// </summary>
+    public enum SyncStatus
+    {
+        None,
+        Accessing,
+        Busy,
+        Failed,
+    }
+}
