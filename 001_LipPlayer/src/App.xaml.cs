@@ -6,15 +6,13 @@ using Rg.Plugins.Popup.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Lip.Player.Util;
-using Lip.Player.Util.SkinUtil;
-using Lip.Player.Models;
+using static Lip.Player.Util.SkinUtil;
 using Lip.Player.Contexts;
 using Lip.Player.Synchronization;
 using Lip.Player.Services;
 using Lip.Player.Views.Pages;
 using Lip.Player.Views.PopupNotifications;
-using Lip.Player.Views.Components.PopupOptionsComponents;
-using Lip.Player.Views.Components.PopupOptionsComponents.LicenseDetails;
+using MessagePack.Resolvers;
 
 namespace Lip.Player
 {
@@ -32,6 +30,9 @@ namespace Lip.Player
 				BlobCache.ApplicationName = "CyreVik";
 				// DateTimes read back from the cache are converted to local time.
 				BlobCache.ForcedDateTimeKind = DateTimeKind.Local;
+				// The repositories serialize through CompositeResolver.Instance, which knows no
+				// type until resolvers are registered; this is done once, before any storage use.
+				CompositeResolver.RegisterAndSetAsDefault(StandardResolver.Instance);
 
 				isInit = true;
 			}

@@ -11,7 +11,6 @@ using Akavache.Sqlite3;
 using Lip.Player.Contexts;
 using Lip.Player.Model.Core;
 using Lip.Player.api;
-using Lip.Player.app;
 using Lip.Player.Util;
 using Splat;
 
@@ -22,10 +21,11 @@ namespace Lip.Player.Model
         static object exclusiveLock = new object();
 
         /// <summary>
-        /// Runs once, before any repository property below is built; they take the three blobs
-        /// opened here.
+        /// Static initializers run in textual order, so this one runs first and the three blob
+        /// properties below open their databases in this folder before any repository is built on them.
         /// </summary>
-        static Repositories()
+        static readonly string cacheDirectory = createCacheDirectory();
+        static string createCacheDirectory()
         {
             var fs = Locator.Current.GetService<IFilesystemProvider>();
             // The encryption provider is requested but not kept, and a missing one is not checked.
@@ -37,27 +37,17 @@ namespace Lip.Player.Model
             // The cache directory must exist before SQLite opens the files in it, so this blocks
             // until it is created.
             fs.CreateRecursive(fs.GetDefaultRoamingCacheDirectory()).SubscribeOn(BlobCache.TaskpoolScheduler).Wait();
-            UpdateTimeBlob = new SQLitePersistentBlobCache(Path.Combine(fs.GetDefaultRoamingCacheDirectory(), "updatetime.db"), BlobCache.TaskpoolScheduler);
-            CommonBlob = new SQLitePersistentBlobCache(Path.Combine(fs.GetDefaultRoamingCacheDirectory(), "common.db"), BlobCache.TaskpoolScheduler);
-            AccountBlob = new SQLitePersistentBlobCache(Path.Combine(fs.GetDefaultRoamingCacheDirectory(), "account.db"), BlobCache.TaskpoolScheduler);
+            return fs.GetDefaultRoamingCacheDirectory();
         }
 
-        public static Akavache.IBlobCache UpdateTimeBlob { get; private set; }
-        /// <summary>
-        /// Static initializers run in textual order before the static constructor body, so
-        /// UpdateTimeBlob is still null when this repository is built.
-        /// </summary>
+        public static Akavache.IBlobCache UpdateTimeBlob { get; private set; } = new SQLitePersistentBlobCache(Path.Combine(cacheDirectory, "updatetime.db"), BlobCache.TaskpoolScheduler);
         public static MsgPackKeiedDataRepository<UpdateTimeData> Updated { get; } = new MsgPackKeiedDataRepository<UpdateTimeData>("update", UpdateTimeBlob);
         public static SingleDataRepository<CredentialData> Credential { get; } = new SingleDataRepository<CredentialData>("account/credential", BlobCache.UserAccount);
 
         // settings are not cleared by refresh
         public static SingleDataRepository<SettingData> Setting { get; } = new SingleDataRepository<SettingData>("setting", BlobCache.UserAccount);
 
-        public static Akavache.IBlobCache CommonBlob { get; private set; }
-        /// <summary>
-        /// CommonBlob is also still null here, as it is for the other repositories built on the
-        /// three blobs.
-        /// </summary>
+        public static Akavache.IBlobCache CommonBlob { get; private set; } = new SQLitePersistentBlobCache(Path.Combine(cacheDirectory, "common.db"), BlobCache.TaskpoolScheduler);
         public static MsgPackKeiedDataRepository<ChannelData> Channels { get; } = new MsgPackKeiedDataRepository<ChannelData>("channel", CommonBlob);
         /// <summary>
         /// Written into SettingData.LastVersion by SetClearNonprivateDataFlag;
@@ -124,7 +114,7 @@ namespace Lip.Player.Model
         public static MsgPackKeiedDataRepository<EventData> Events { get; } = new MsgPackKeiedDataRepository<EventData>("event", CommonBlob);
         public static MsgPackKeiedDataRepository<DownloadInfoData> DownloadInfo { get; } = new MsgPackKeiedDataRepository<DownloadInfoData>("file", CommonBlob);
         public static MsgPackSingleDataRepository<ChannelOrderData> CommonChannelOrder { get; } = new MsgPackSingleDataRepository<ChannelOrderData>("common_channels", CommonBlob);
-        public static Akavache.IBlobCache AccountBlob { get; private set; }
+        public static Akavache.IBlobCache AccountBlob { get; private set; } = new SQLitePersistentBlobCache(Path.Combine(cacheDirectory, "account.db"), BlobCache.TaskpoolScheduler);
         public static MsgPackKeiedDataRepository<CheckinAreaData> CheckinAreas { get; } = new MsgPackKeiedDataRepository<CheckinAreaData>("checkin_area", AccountBlob);
         public static Task<IEnumerable<CheckinAreaData>> GetCheckinAreas(Func<CheckinAreaData, bool> pred)
         {
@@ -681,7 +671,6 @@ namespace Lip.Player.Model
         public static async Task RemoveAccountUpdate()
         {
             var keys = await Updated.GetKeys().Select(d => d.Where(k => k.StartsWith("account/", StringComparison.Ordinal)));
-            await Updated.RemoveAsync(keys);
             await Updated.RemoveAsync(keys);
         }
         /// <summary>
