@@ -5,7 +5,7 @@ namespace Lip.Player.Services
     /// </summary>
     public interface IContentResolver
     {
-        void Initilize();
+        void Initialize();
         IContentResource GetContent(string path);
         bool Exist(string path);
     }

@@ -6,7 +6,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using Lip.Player.Util;
-using Lip.Player.Util.SkinUtil;
+using static Lip.Player.Util.SkinUtil;
 
 namespace Lip.Player.Views.TypeConverters
 {
