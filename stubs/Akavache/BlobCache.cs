@@ -1,10 +1,11 @@
 // Stands in for Akavache's static BlobCache: application name, the two default caches
-// (SQLite files in the storage folder) and the scheduler. Touching it registers the filesystem
-// provider in Splat's Locator, as the real package's initialisation does.
+// (SQLite files in the storage folder) and the scheduler. Loading the assembly registers the
+// filesystem provider in Splat's Locator, as the real package's initialisation does.
 using System;
 using System.IO;
 using System.Reactive.Concurrency;
 using System.Reactive.Linq;
+using System.Runtime.CompilerServices;
 using Akavache.Sqlite3;
 using Splat;
 
@@ -16,7 +17,13 @@ namespace Akavache
         static IBlobCache userAccount;
         static IBlobCache localMachine;
 
-        static BlobCache()
+        /// <summary>
+        /// Runs when the assembly is first used, so the provider is in the Locator before anything asks for it.
+        /// </summary>
+#pragma warning disable CA2255 // a replacement library that registers itself, as the real one does
+        [ModuleInitializer]
+#pragma warning restore CA2255
+        internal static void Register()
         {
             Locator.CurrentMutable.RegisterConstant(new FilesystemProvider(), typeof(IFilesystemProvider));
         }
