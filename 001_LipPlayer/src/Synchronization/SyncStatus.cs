@@ -9,5 +9,10 @@ namespace Lip.Player.Synchronization
         Accessing,
         Busy,
         Failed,
+        // Sent on SyncPaths.CheckinNotifications around a geofence check (002 GeofenceReceiver).
+        Transfering,
+        NoTransfer,
+        // Another name for None, which a task sends when it ends; pages hide the accessing popup on it.
+        Idle = None,
     }
 }
