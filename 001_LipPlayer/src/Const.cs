@@ -9,8 +9,9 @@ namespace Lip.Player
 	public static class Const
 	{
 		// サーバURL
-		public static Uri ApiServerUri { get; } = new Uri("https://api.musicapp.example/");
-		public static Uri ShopServerUri { get; } = new Uri("https://liveshop.musicapp.example/");
+		// LIP_API_URL / LIP_SHOP_URL (ending in '/') point them elsewhere, e.g. at stubs/ApiServer.
+		public static Uri ApiServerUri => new Uri(Environment.GetEnvironmentVariable("LIP_API_URL") ?? "https://api.musicapp.example/");
+		public static Uri ShopServerUri => new Uri(Environment.GetEnvironmentVariable("LIP_SHOP_URL") ?? "https://liveshop.musicapp.example/");
 
 		// ライセンス必須バージョン
 		public const long RequiredLicenseVersion = 300;
