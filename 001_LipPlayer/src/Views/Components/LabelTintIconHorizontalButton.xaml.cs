@@ -62,7 +62,7 @@ namespace Lip.Player.Views.Components
                 BindingMode.OneWay, null, (bindable, oldValue, newValue) =>
                 {
                     ((LabelTintIconHorizontalButton) bindable).IconSize = (double) newValue;
-                    ((LabelTintIconHorizontalButton) bindable).rootGrid.RowDefinitions[0].Height =
+                    ((LabelTintIconHorizontalButton) bindable).rootGrid.ColumnDefinitions[0].Width =
                         (GridLength) (double) newValue;
                 });
 

@@ -49,7 +49,7 @@ namespace Lip.Player.Views.Components
                     return;
 
                 SetValue(EvaluateJavascriptProperty, value);
-                OnPropertyChanged();
+                OnPropertyChanged(nameof(EvaluateJavascript));
             }
         }
 
@@ -63,7 +63,7 @@ namespace Lip.Player.Views.Components
 
                 canBounces = value;
 
-                OnPropertyChanged();
+                OnPropertyChanged(nameof(CanBounces));
                 // The scroll flags are plain fields, not bindable. Listeners learn of a change
                 // only through this message, sent with this view as sender and only when the value
                 // differs.
@@ -81,7 +81,7 @@ namespace Lip.Player.Views.Components
 
                 canScroll = value;
 
-                OnPropertyChanged();
+                OnPropertyChanged(nameof(CanScroll));
                 MessagingCenter.Send(this, "UpdateScrollState");
             }
         }
@@ -95,7 +95,7 @@ namespace Lip.Player.Views.Components
                     return;
 
                 SetValue(TitleProperty, value);
-                OnPropertyChanged();
+                OnPropertyChanged(nameof(Title));
             }
         }
 
@@ -108,7 +108,7 @@ namespace Lip.Player.Views.Components
                     return;
 
                 canGoBack = value;
-                OnPropertyChanged();
+                OnPropertyChanged(nameof(CanGoBack));
             }
         }
 
@@ -121,7 +121,7 @@ namespace Lip.Player.Views.Components
                     return;
 
                 canGoForward = value;
-                OnPropertyChanged();
+                OnPropertyChanged(nameof(CanGoForward));
             }
         }
 

@@ -1,5 +1,5 @@
 using System;
-using Lip.Player.Model.Repositories;
+using static Lip.Player.Model.Repositories;
 using Lip.Player.Views.Pages;
 using Rg.Plugins.Popup.Extensions;
 using Xamarin.Forms;

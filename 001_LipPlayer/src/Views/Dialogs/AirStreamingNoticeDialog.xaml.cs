@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 
-using Lip.Player.Model.Repositories;
+using static Lip.Player.Model.Repositories;
 using Lip.Player.Views.Pages;
 
 using Xamarin.Forms;

@@ -7,7 +7,6 @@ using Rg.Plugins.Popup.Animations;
 
 using Plugin.Connectivity;
 
-using Lip.Player.Models.Requests;
 
 namespace Lip.Player.Views.Dialogs
 {

@@ -7,9 +7,6 @@ using FFImageLoading.Forms;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Animations;
 
-using Lip.Domain;
-using Lip.Player.Helpers;
-using Lip.Player.Views.Models;
 using Lip.Player.Views.Components;
 
 namespace Lip.Player.Views.Dialogs {

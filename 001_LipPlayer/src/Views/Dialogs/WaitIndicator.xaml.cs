@@ -16,9 +16,12 @@ namespace Lip.Player.Views.Dialogs
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Back leaves the indicator up; ShowWith removes it when the work ends.
+        /// </summary>
         protected override bool OnBackButtonPressed()
         {
-            return false;
+            return true;
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lip.Player.Commons;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Windows.Input;

@@ -1,7 +1,6 @@
 using System.Windows.Input;
-using Lip.Player.Model.Repositories;
+using static Lip.Player.Model.Repositories;
 using Lip.Player.Util;
-using Lip.Player.ViewModels.Commands;
 using Lip.Player.Views.Pages;
 using Lip.Player.Views.Pages.Settings;
 using Xamarin.Forms;
@@ -91,7 +90,7 @@ namespace Lip.Player.Views.Modals {
             });
 
             if (Device.RuntimePlatform == Device.iOS) {
-                var lines = Services.ContentRouterFactory.StringsRouter.StringLines("50a_android.txt");
+                var lines = Services.ContentRouterFactory.StringsRouter.StringLines("50a_ios.txt");
                 // With no lines, Title and Text stay null and both labels show nothing.
                 if (lines != null)
                 {
@@ -103,7 +102,7 @@ namespace Lip.Player.Views.Modals {
                 }
             }
             else if (Device.RuntimePlatform == Device.Android) {
-                var lines = Services.ContentRouterFactory.StringsRouter.StringLines("50a_ios.txt");
+                var lines = Services.ContentRouterFactory.StringsRouter.StringLines("50a_android.txt");
                 if (lines != null)
                 {
                     context.Title = System.Linq.Enumerable.First(lines);

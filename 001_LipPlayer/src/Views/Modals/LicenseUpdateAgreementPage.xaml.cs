@@ -3,7 +3,7 @@ using Rg.Plugins.Popup.Services;
 using Xamarin.Forms.Xaml;
 using Lip.Player.Util;
 using Lip.Player.Views.Pages;
-using Lip.Player.Model.Repositories;
+using static Lip.Player.Model.Repositories;
 using Lip.Player.Services;
 
 namespace Lip.Player.Views.Modals

@@ -1,5 +1,3 @@
-using Lip.Player.Commons;
-using Lip.Player.Commons.Entities;
 using Lip.Player.Services;
 using Lip.Player.Util;
 using Lip.Player.Views.Components;

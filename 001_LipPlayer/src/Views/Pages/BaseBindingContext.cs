@@ -36,5 +36,28 @@ namespace Lip.Player.Views.Pages
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        protected void OnPropertyChanged(PropertyChangedEventArgs args)
+        {
+            PropertyChanged?.Invoke(this, args);
+        }
+
+        protected void raisePropertyChanged(string propertyName) => OnPropertyChanged(propertyName);
+
+        protected void Notice([CallerMemberName] string propertyName = null) => OnPropertyChanged(propertyName);
+
+        /// <summary>
+        /// Stores the value and raises the change; an equal value changes nothing and returns false.
+        /// </summary>
+        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (Equals(storage, value))
+                return false;
+            storage = value;
+            OnPropertyChanged(propertyName);
+            return true;
+        }
+
+        protected bool Set<T>(ref T storage, T value, string propertyName) => SetProperty(ref storage, value, propertyName);
     }
 }

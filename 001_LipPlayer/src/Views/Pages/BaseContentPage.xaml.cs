@@ -2,11 +2,9 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Lip.Player.Contexts;
-using Lip.Player.Messaging;
 using Lip.Player.Model;
 using Lip.Player.Services;
 using Lip.Player.Synchronization;
-using Lip.Player.Unauthorized;
 using Lip.Player.Util;
 using Lip.Player.Views.Components;
 using Lip.Player.Views.Dialogs;
@@ -423,7 +421,7 @@ namespace Lip.Player.Views.Pages
 
         /// <summary>
         /// Only one status popup is shown at a time. While one is visible, new Accessing, Busy or
-        /// Failed states are ignored. An Idle state closes only an AccessingPopup, and Busy and
+        /// Failed states are ignored. A None state closes only an AccessingPopup, and Busy and
         /// Failed popups close themselves after 5 seconds.
         /// </summary>
         void updateSyncStatus(SyncStatusArgs sync)
@@ -445,7 +443,7 @@ namespace Lip.Player.Views.Pages
             }
             else
             {
-                if (sync.Status == SyncStatus.Idle)
+                if (sync.Status == SyncStatus.None)
                 {
                     if (this.statusPopupView is AccessingPopup popup)
                     {
@@ -461,7 +459,7 @@ namespace Lip.Player.Views.Pages
         /// </summary>
         protected virtual async void updatePopupNotification()
         {
-            if (this.bottomContainer.Content is TabBar tab)
+            if (this.bottomContainer.Content is Components.TabBar tab)
             { // Badges of category of new notification updated.
                 tab.UpdateState();
             }

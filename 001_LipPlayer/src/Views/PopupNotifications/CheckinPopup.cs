@@ -1,6 +1,6 @@
 using Lip.Player.Contexts;
 using Lip.Player.Model;
-using Lip.Player.Model.Repositories;
+using static Lip.Player.Model.Repositories;
 using Lip.Player.Util;
 using Lip.Player.Views.Dialogs;
 using Lip.Player.Views.Modals;
@@ -140,7 +140,7 @@ namespace Lip.Player.Views.PopupNotifications
             if (result == ModalDialogResult.Completed)
             {
                 // NavExec must be set before a Completed result arrives.
-                await NavExec.Navigation.ReplaceRootAndPush(new RootEventsPage(), new EventDetailPage(context.EventData));
+                await NavExec.Navigation.ReplaceRootAndPush(new RootMyeventsPage(), new EventDetailPage(context.EventData));
             }
         }
 

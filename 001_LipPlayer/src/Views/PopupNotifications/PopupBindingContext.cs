@@ -47,5 +47,14 @@ namespace Lip.Player.Views.PopupNotifications
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        protected void NotifyPropertyChanged(string propertyName) => OnPropertyChanged(propertyName);
+
+        protected void changed(string propertyName) => OnPropertyChanged(propertyName);
+
+        protected void RaisePropertyChanged(PropertyChangedEventArgs args)
+        {
+            PropertyChanged?.Invoke(this, args);
+        }
     }
 }

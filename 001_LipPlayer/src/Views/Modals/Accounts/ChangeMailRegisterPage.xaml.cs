@@ -38,10 +38,11 @@ namespace Lip.Player.Views.Modals.Accounts
             context.ExecuteCommand = navExec.CreateWithIndicator(async () =>
             {
                 // Any blank field shows B009 before the format checks run, so K007 to K009 only
-                // ever report non-blank values that fail their rule.
+                // ever report non-blank values that fail their rule. The password fields count
+                // only when NeedsPassword shows them.
                 if (string.IsNullOrWhiteSpace(context.AuthNumber) ||
-                    string.IsNullOrWhiteSpace(context.Password) ||
-                    string.IsNullOrWhiteSpace(context.PasswordConfirm))
+                    context.NeedsPassword && string.IsNullOrWhiteSpace(context.Password) ||
+                    context.NeedsPassword && string.IsNullOrWhiteSpace(context.PasswordConfirm))
                 {
                     await DialogMessage.ShowAlert(this, "B009");
                     return;
@@ -53,13 +54,13 @@ namespace Lip.Player.Views.Modals.Accounts
                     return;
                 }
 
-                if (!context.IsPasswordValid)
+                if (context.NeedsPassword && !context.IsPasswordValid)
                 {
                     await DialogMessage.ShowAlert(this, "K008");
                     return;
                 }
 
-                if (!context.IsPasswordConfirmValid)
+                if (context.NeedsPassword && !context.IsPasswordConfirmValid)
                 {
                     await DialogMessage.ShowAlert(this, "K009");
                     return;

@@ -1,4 +1,3 @@
-using Lip.Player.Graph;
 using Xamarin.Forms;
 
 namespace Lip.Player.Views.Modals.Channels

@@ -5,7 +5,7 @@ using Lip.Player.Views.Components;
 
 using System.Windows.Input;
 using Lip.Player.Views.Modals;
-using Lip.Player.Model.Repositories;
+using static Lip.Player.Model.Repositories;
 
 namespace Lip.Player.Views.Pages.Settings
 {
