@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using Lip.Player;
+using Lip.Player.api;
+using Lip.Player.Model;
+using Lip.Player.Synchronization;
+using Lip.Player.Synchronization.Tasks;
+using LipApiServer;
+using Xamarin.Forms;
+using Xunit;
+
+namespace LipPlayer.Tests
+{
+    /// <summary>
+    /// Sync tasks, downloads and the scheduler against the server replacement, started in-process
+    /// for each test on a free loopback port.
+    /// </summary>
+    public class SyncTests : IDisposable
+    {
+        static readonly string dataDir = Path.Combine(Path.GetTempPath(), "lip-sync-tests-" + Guid.NewGuid().ToString("N"));
+        readonly ApiServer server;
+        readonly string oldApiUrl = Environment.GetEnvironmentVariable("LIP_API_URL");
+
+        static SyncTests()
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LIP_DATA_DIR")))
+            {
+                Environment.SetEnvironmentVariable("LIP_DATA_DIR", dataDir);
+            }
+            App.Init();
+        }
+
+        static string seedPath([CallerFilePath] string here = null)
+            => Path.Combine(Path.GetDirectoryName(here), "..", "..", "stubs", "ApiServer", "seed.json");
+
+        public SyncTests()
+        {
+            // 002 registers the platform services RestClient asks DependencyService for.
+            _ = typeof(Lip.Player.Droid.Services.PlatformService).Assembly;
+            Forms.Init(null, null);
+
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new ApiServer(port, seedPath()).Start();
+            Environment.SetEnvironmentVariable("LIP_API_URL", server.BaseUrl);
+        }
+
+        public void Dispose()
+        {
+            SynchronizationScheduler.Instance.ClearQueues();
+            LoadingScheduler.Instance.ClearQueues();
+            server.Dispose();
+            Environment.SetEnvironmentVariable("LIP_API_URL", oldApiUrl);
+        }
+
+        static async Task login()
+        {
+            var res = await Login.RequestAsync(new Login.Request { UserName = "taro@example.com", Password = "Passw0rd1" });
+            await Repositories.Credential.StoreAsync(new CredentialData { UserID = res.Content.UserID, Identify = res.Content.Identify });
+        }
+
+        [Fact]
+        public async Task EventsSyncStoresChannelsAndEventsAndSkipsASecondRunWithinItsSpan()
+        {
+            await Repositories.Credential.RemoveAsync();
+            await Repositories.ClearLastSyncTime(SyncPaths.Events.Value);
+
+            await EventsSyncTask.Create().ExecuteAsync();
+
+            Assert.Equal("Live Channel", (await Repositories.Channels.GetAsync("1")).Name);
+            Assert.Equal("Spring Tour 2024", (await Repositories.Events.GetAsync("1/101")).Name);
+            var firstRun = (await Repositories.Updated.GetAsync(SyncPaths.Events.Value)).LastSyncLocalTime;
+            Assert.NotNull(firstRun);
+
+            await EventsSyncTask.Create().ExecuteAsync();
+
+            Assert.Equal(firstRun, (await Repositories.Updated.GetAsync(SyncPaths.Events.Value)).LastSyncLocalTime);
+        }
+
+        [Fact]
+        public async Task CheckinHistoriesSyncUploadsALocalCheckinAndThenHoldsItAsNotLocal()
+        {
+            await login();
+            await Repositories.CheckinHistories.RemoveAsync("102/501");
+            await Repositories.ClearLastSyncTime(SyncPaths.CheckinHistories.Value);
+            await Repositories.CheckinAsLocal(new CheckinAreaData { EventID = 102, ContentGroupID = 501, LocationID = 9001, LocationName = "Bay Side Park Gate" });
+            Assert.True((await Repositories.CheckinHistories.GetAsync("102/501")).IsLocal);
+
+            await CheckinHistoriesSyncTask.Create().ExecuteAsync();
+
+            var history = await Repositories.CheckinHistories.GetAsync("102/501");
+            Assert.False(history.IsLocal);
+            Assert.NotNull(history.CheckinDate);
+        }
+
+        static string downloadFolder()
+        {
+            var folder = Path.Combine(dataDir, "downloads", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        [Fact]
+        public async Task DownloadTaskWritesTheFileAndEndsValidated()
+        {
+            await login();
+            var info = await Repositories.GetDownloadInfo("C4001", DownloadQuality.Medium);
+            var folder = downloadFolder();
+            var task = new HttpDownloadTask(folder, "C4001", info.MD5Hash, info.Uri);
+
+            await task.ExecuteAsync();
+
+            Assert.Equal(Lip.Player.Contexts.DownloadStatus.Validated, task.Status);
+            Assert.Equal(1.0, task.Progress);
+            Assert.True(File.Exists(Path.Combine(folder, "C4001.mp4")));
+            Assert.False(File.Exists(Path.Combine(folder, "C4001.tmp")));
+        }
+
+        [Fact]
+        public async Task DownloadTaskEndsErrorOnAnMd5Mismatch()
+        {
+            await login();
+            var info = await Repositories.GetDownloadInfo("C4001", DownloadQuality.Medium);
+            var folder = downloadFolder();
+            var task = new HttpDownloadTask(folder, "C4001", "0123456789abcdef0123456789abcdef", info.Uri);
+
+            await task.ExecuteAsync();
+
+            Assert.Equal(Lip.Player.Contexts.DownloadStatus.Error, task.Status);
+            Assert.True(task.Task.IsCompleted);
+            Assert.Empty(Directory.GetFiles(folder));
+        }
+
+        class RecordingTask : ISynchronizationTask
+        {
+            public SyncPath Path { get; } = new SyncPath("test/recording");
+            public string Name;
+            public List<string> Log;
+            public Task Hold = Task.CompletedTask;
+            public TaskCompletionSource<bool> Started = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            public TaskCompletionSource<bool> Done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+
+            public async Task ExecuteAsync()
+            {
+                Started.TrySetResult(true);
+                await Hold;
+                lock (Log) Log.Add(Name);
+                Done.TrySetResult(true);
+            }
+        }
+
+        [Fact]
+        public async Task SchedulerRunsAHighTaskBeforeAQueuedMediumOne()
+        {
+            var log = new List<string>();
+            var release = new TaskCompletionSource<bool>();
+            var blocker = new RecordingTask { Name = "blocker", Log = log, Hold = release.Task };
+            var medium = new RecordingTask { Name = "medium", Log = log };
+            var high = new RecordingTask { Name = "high", Log = log };
+            SynchronizationScheduler.Instance.ClearQueues();
+            SynchronizationScheduler.Instance.Start();
+
+            SynchronizationTaskUtil.Enqueue(blocker, QueuePriority.Low);
+            await blocker.Started.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            SynchronizationTaskUtil.Enqueue(medium, QueuePriority.Medium);
+            SynchronizationTaskUtil.Enqueue(high, QueuePriority.High);
+            release.SetResult(true);
+            await medium.Done.Task.WaitAsync(TimeSpan.FromSeconds(10));
+
+            Assert.Equal(new[] { "blocker", "high", "medium" }, log);
+        }
+    }
+}
