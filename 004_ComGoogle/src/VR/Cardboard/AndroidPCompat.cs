@@ -52,7 +52,7 @@ namespace Com.Google.VR.Cardboard
 			_members.InstanceMethods.FinishCreateInstance (__id, this, null);
 		}
 
-		public static bool IsAtLeastP {
+		public static unsafe bool IsAtLeastP {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.google.vr.cardboard']/class[@name='AndroidPCompat']/method[@name='isAtLeastP' and count(parameter)=0]"
 			[Register ("isAtLeastP", "()Z", "GetIsAtLeastPHandler")]
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute ("Trimming", "IL2076", Target = "target", Justification="Bind is for backwards compatibility with Mono.Android.dll, is a library and doesn'" +

@@ -132,7 +132,7 @@ namespace Com.Google.VR.Sdk.Base
 		/// wrapper takes over the local reference the call produced.
 		/// </summary>
 		[global::Android.Runtime.Register ("cardboardV1FieldOfView", "()Lcom/google/vr/sdk/base/FieldOfView;", "")]
-		public static global::Com.Google.VR.Sdk.Base.FieldOfView CardboardV1FieldOfView ()
+		public static unsafe global::Com.Google.VR.Sdk.Base.FieldOfView CardboardV1FieldOfView ()
 		{
 			const string __id = "cardboardV1FieldOfView.()Lcom/google/vr/sdk/base/FieldOfView;";
 			try {
