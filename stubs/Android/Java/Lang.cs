@@ -174,3 +174,14 @@ namespace Java.Lang
 		void Run ();
 	}
 }
+
+namespace Java.Lang
+{
+	[Register ("java/lang/IllegalArgumentException", DoNotGenerateAcw = true)]
+	public class IllegalArgumentException : Exception
+	{
+		public IllegalArgumentException (string message) : base (message)
+		{
+		}
+	}
+}

@@ -1,0 +1,41 @@
+// Stands in for Xamarin.Firebase.Iid and Xamarin.Firebase.Analytics. No Firebase service is
+// reached: the instance id token is made once per run, and logged analytics events are kept in
+// memory where a test can read them.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.OS;
+
+namespace Firebase.Iid
+{
+	public class FirebaseInstanceId : Java.Lang.Object
+	{
+		public static FirebaseInstanceId Instance { get; } = new FirebaseInstanceId ();
+
+		/// <summary>This installation's registration token.</summary>
+		public string Token { get; } = Guid.NewGuid ().ToString ("N");
+	}
+}
+
+namespace Firebase.Analytics
+{
+	public sealed class FirebaseAnalytics : Java.Lang.Object
+	{
+		static readonly FirebaseAnalytics instance = new FirebaseAnalytics ();
+
+		FirebaseAnalytics ()
+		{
+		}
+
+		/// <summary>The events logged so far, oldest first.</summary>
+		public IList<(string Name, Bundle Parameters)> LoggedEvents { get; } = new List<(string, Bundle)> ();
+
+		public static FirebaseAnalytics GetInstance (Context context) => instance;
+
+		public void LogEvent (string name, Bundle parameters)
+		{
+			lock (LoggedEvents)
+				LoggedEvents.Add ((name, parameters));
+		}
+	}
+}
