@@ -1,0 +1,18 @@
+// Stands in for Rg.Plugins.Popup's INavigation extensions; popups go to PopupNavigation whatever the
+// navigation they are called on.
+using System.Threading.Tasks;
+using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+
+namespace Rg.Plugins.Popup.Extensions
+{
+	public static class NavigationExtension
+	{
+		public static Task PushPopupAsync(this INavigation sender, PopupPage page, bool animate = true) =>
+			PopupNavigation.Instance.PushAsync(page, animate);
+
+		public static Task PopPopupAsync(this INavigation sender, bool animate = true) =>
+			PopupNavigation.Instance.PopAsync(animate);
+	}
+}
