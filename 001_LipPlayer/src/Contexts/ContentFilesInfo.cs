@@ -76,7 +76,7 @@ namespace Lip.Player.Contexts
 
             foreach (var file in files)
             {
-                if (file.Status != DownloadStatus.Validated || file.Status != DownloadStatus.Error)
+                if (file.Status != DownloadStatus.Validated && file.Status != DownloadStatus.Error)
                 {
                     file.PropertyChanged += file_PropertyChanged;
                 }
@@ -109,8 +109,9 @@ namespace Lip.Player.Contexts
             {
                 foreach (var file in files)
                 {
-                    if (file.Status != DownloadStatus.Validated || file.Status != DownloadStatus.Error)
+                    if (file.Status != DownloadStatus.Validated && file.Status != DownloadStatus.Error)
                     {
+                        file.PropertyChanged -= file_PropertyChanged;
                         file.PropertyChanged += file_PropertyChanged;
                     }
                 }
@@ -173,7 +174,7 @@ namespace Lip.Player.Contexts
             
             // All-validated is tested before the third check, which a fully validated group would
             // also pass.
-            if (files.All(f => f.Status == DownloadStatus.Validated))
+            else if (files.All(f => f.Status == DownloadStatus.Validated))
             {
                 Status = DownloadStatus.Validated;
             }

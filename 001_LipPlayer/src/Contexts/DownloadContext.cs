@@ -110,7 +110,7 @@ namespace Lip.Player.Contexts {
 				else {
 					var dlInfo = await Repositories.GetDownloadInfo(cid, downloadType);
 					var task = new HttpDownloadTask(Path.Combine(destPath, accountID.ToString()),
-						cid, dlInfo.MD5Hash, dlInfo.Uri);
+						cid, dlInfo?.MD5Hash, dlInfo?.Uri);
 					// Registered as in progress right away so a second Create or Fetch for the
 					// same ID reuses this task.
 					downloading[cid] = task;

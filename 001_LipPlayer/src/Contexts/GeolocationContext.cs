@@ -61,7 +61,7 @@ namespace Lip.Player.Contexts {
 					foreach (var area in areas) {
 						await Repositories.GetOrCreate(area);
 					}
-					_ = Task.Run(async () => await Task.Delay(TimeSpan.FromSeconds(10)));
+					await PlatformService.UpdateGeofence(areas);
 				} else {
 					await PlatformService.RemoveGeofence();
 				}

@@ -188,7 +188,7 @@ namespace Lip.Player.Contexts
             {
                 this.unreadFeedCount = 0;
                 this.feedNotification = null;
-                SyncUtil.SendUpdate(SyncPaths.CheckableAreas);
+                SyncUtil.SendUpdate(SyncPaths.PopupNotifications);
                 return false;
             }
 
@@ -216,6 +216,7 @@ namespace Lip.Player.Contexts
                     this.notifiedPaths.Add(notification.Path);
                     this.feedNotification = notification;
                     updates = true;
+                    break;
                 }
             }
 
@@ -233,7 +234,7 @@ namespace Lip.Player.Contexts
             {
                 this.unreadMessageCount = 0;
                 this.messageNotification = null;
-                SyncUtil.SendUpdate(SyncPaths.CheckableAreas);
+                SyncUtil.SendUpdate(SyncPaths.PopupNotifications);
                 return false;
             }
 
@@ -292,75 +293,7 @@ namespace Lip.Player.Contexts
         {
             var areaData = await Repositories.CheckinAreas.GetAsync(key);
             var eventData = await Repositories.GetEventAsync(areaData.EventID);
-            var nav = navExec.Navigation;
-            ModalDialogResult result;
-
-            while(true)
-            {
-
-            var dialog = new Views.Dialogs.CheckinDialog(eventData, areaData);
-            await nav.PushPopupAsync(dialog);
-            result = await dialog;
-            await Task.Delay(Const.DialogWaitTime);
-
-            if (result == ModalDialogResult.NeedsAccount)
-            {
-                var recommendDialog = new LoginRecommendationDialog();
-                await nav.PushPopupAsync(recommendDialog);
-                var recommendResult = await recommendDialog;
-
-                if (recommendResult == LoginRecommendationResult.Login)
-                {
-                    if (Repositories.Setting.Value.AgreedLicenseVersion < 300)
-                    {
-                        var licenseModal = new LicenseAgreementNavigationPage();
-                        await nav.PushModalAsync(licenseModal, false);
-                        var licenseResult = await licenseModal;
-                        if (licenseResult == ModalResult.Canceled)
-                        {
-                            return null;
-                        }
-                        await Task.Delay(Const.DialogWaitTime);
-                    }
-                    var loginModal = new LoginModalNavigationPage();
-                    await nav.PushModalAsync(loginModal);
-                    await loginModal;
-                }
-                else if (recommendResult == LoginRecommendationResult.Signup)
-                {
-                    if (Repositories.Setting.Value.AgreedLicenseVersion < 300)
-                    {
-                        var licenseModal = new LicenseAgreementNavigationPage();
-                        await nav.PushModalAsync(licenseModal, false);
-                        var licenseResult = await licenseModal;
-                        if (licenseResult == ModalResult.Canceled)
-                        {
-                            return null;
-                        }
-                        await Task.Delay(Const.DialogWaitTime);
-                    }
-                    var signupModal = new SignupModalNavigationPage();
-                    await nav.PushModalAsync(signupModal);
-                    await signupModal;
-                }
-            }
-            else
-            {
-                break;
-            }
-            }
-
-            PopupContext.Instance.DismissNotification(Path);
-
-            if (result == ModalDialogResult.Completed)
-            {
-                await nav.ReplaceRootAndPush(
-                new Views.Pages.Root.RootMyeventsPage(),
-                new Views.Pages.EventDetailPage(eventData),
-                false);
-            }
-
-            return null;
+            return new CheckinPopup(areaData, eventData) { Path = this.Path, NavExec = navExec };
         }
     }
 
