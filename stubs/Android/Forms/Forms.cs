@@ -4,8 +4,9 @@
 //   Forms.RunUntil(condition, timeout)  runs the main-thread queue on the calling thread (which thereby
 //       becomes the main thread) until condition() holds or the timeout passes, and returns condition().
 //       Device.BeginInvokeOnMainThread, Device.StartTimer, animations and awaits inside queued code all
-//       go through this queue. On each pass it also picks up Application.Current: a new Application is
-//       started (OnStart) and its MainPage shown, as the Android platform does after LoadApplication.
+//       go through this queue. On each pass it also picks up Application.Current, so that the pages of
+//       a new Application are measured and laid out as they appear (HeadlessPlatform); starting the
+//       app and sending Appearing/Disappearing is the activity's part (FormsAppCompatActivity).
 //   Forms.OpenedUris   every Uri given to Device.OpenUri, in order.
 //   Forms.QuitRequested   set once Application.Quit() has been called.
 using System;
