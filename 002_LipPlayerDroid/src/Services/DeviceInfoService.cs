@@ -6,6 +6,7 @@ using Plugin.CurrentActivity;
 using Plugin.Permissions;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Lip.Player.Droid.Services.DeviceInfoService))]
 namespace Lip.Player.Droid.Services
 {
     /// <summary>

@@ -4,6 +4,7 @@ using Plugin.CurrentActivity;
 using System;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Lip.Player.Droid.Services.DrmService))]
 namespace Lip.Player.Droid.Services
 {
     public class DrmService : IDrmService

@@ -5,6 +5,7 @@ using Android.OS;
 using Lip.Player.Services;
 using Plugin.CurrentActivity;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Lip.Player.Droid.Services.FileService))]
 namespace Lip.Player.Droid.Services
 {
     public class FileService : IFileService

@@ -2,6 +2,7 @@ using Firebase.Analytics;
 using Lip.Player.Services;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Lip.Player.Droid.Services.FirebaseAnalyticsAndroid))]
 namespace Lip.Player.Droid.Services
 {
     class FirebaseAnalyticsAndroid : IFirebaseAnalytics

@@ -19,6 +19,7 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Lip.Player.Droid.Services.PlatformService))]
 namespace Lip.Player.Droid.Services
 {
     public class PlatformService : IPlatformService
@@ -96,18 +97,18 @@ namespace Lip.Player.Droid.Services
                 CrossCurrentActivity.Current.Activity.Window.ClearFlags(WindowManagerFlags.KeepScreenOn);
                 CrossCurrentActivity.Current.Activity.Window.DecorView.SystemUiVisibility = 0;
             }
-            if (screenType == ScrrenType.FullMonitor)
+            if (screenType == ScrrenType.Movie)
             {
                 CrossCurrentActivity.Current.Activity.RequestedOrientation = ScreenOrientation.Portrait;
                 CrossCurrentActivity.Current.Activity.Window.AddFlags(WindowManagerFlags.Fullscreen);
                 CrossCurrentActivity.Current.Activity.Window.AddFlags(WindowManagerFlags.KeepScreenOn);
                 CrossCurrentActivity.Current.Activity.Window.DecorView.SystemUiVisibility = (StatusBarVisibility)fullscreenSystemUiFlags;
             }
-            if (screenType == ScrrenType.Fullscreen)
+            if (screenType == ScrrenType.VrMovie)
             {
                 // Without a gyro, sensor landscape is not used and the orientation is fixed to one
                 // landscape side.
-                if (DeviceInfoService.IsGyroAvailable)
+                if (Lip.Player.Services.DeviceInfoService.IsGyroAvailable)
                 {
                     CrossCurrentActivity.Current.Activity.RequestedOrientation = ScreenOrientation.SensorLandscape;
                 }
@@ -154,27 +155,27 @@ namespace Lip.Player.Droid.Services
                         var displayStr = display.ToString();
                         // The first secondary display that is virtual, offers more than one mode,
                         // or lacks either the secure or protected-buffer flag makes the whole
-                        // state Risky.
+                        // state ExternalDisplay.
                         if (virtualDisplayRegex.IsMatch(displayStr) )
                         {
-                            return SecurePlaybackState.Risky;
+                            return SecurePlaybackState.ExternalDisplay;
                         }
                         if (display.GetSupportedModes().Length >1)
                         { //複数解像度のモニターはリスクあり
-                            return SecurePlaybackState.Risky;
+                            return SecurePlaybackState.ExternalDisplay;
                         }
                         var flags = display.Flags;
                         // Both flags must be present; missing either one counts as risky.
                         if ((flags & DisplayFlags.Secure) != DisplayFlags.Secure
                             || (flags & DisplayFlags.SupportsProtectedBuffers) != DisplayFlags.SupportsProtectedBuffers)
                         {
-                            return SecurePlaybackState.Risky;
+                            return SecurePlaybackState.ExternalDisplay;
                         }
                     }
                 }
                 // Also returned when the display service is unavailable or there are no secondary
                 // displays.
-                return SecurePlaybackState.Low;
+                return SecurePlaybackState.Secure;
             }
         }
 
@@ -186,9 +187,9 @@ namespace Lip.Player.Droid.Services
                 var allowed = Android.Provider.Settings.Global.GetInt(CrossCurrentActivity.Current.AppContext.ContentResolver, Android.Provider.Settings.Global.AdbEnabled);
                 if (allowed != 0) //adbとフリーアクセスは開けるようにしないとだめ。外部からの物理操作。
                 {
-                    return SecureDeviceState.Risky;
+                    return SecureDeviceState.AllowDebug;
                 }
-                return SecureDeviceState.Low;
+                return SecureDeviceState.Secure;
             }
         }
 

@@ -4,6 +4,7 @@ using Lip.Player.Views.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(BaseContentPage), typeof(Lip.Player.Droid.Views.BaseContentPageRenderer))]
 namespace Lip.Player.Droid.Views
 {
     /// <summary>

@@ -6,6 +6,7 @@ using Lip.Player.Views.Components;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(CusomListView), typeof(Lip.Player.Droid.Views.CustomListViewRenderer))]
 namespace Lip.Player.Droid.Views
 {
     /// <summary>

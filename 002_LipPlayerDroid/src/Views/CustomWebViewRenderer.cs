@@ -8,6 +8,7 @@ using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(CustomWebView), typeof(Lip.Player.Droid.Views.CustomWebViewRenderer))]
 namespace Lip.Player.Droid.Views
 {
     /// <summary>

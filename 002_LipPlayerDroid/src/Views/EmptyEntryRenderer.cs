@@ -3,6 +3,8 @@ using Android.Graphics;
 using Android.Graphics.Drawables;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+
+[assembly: ExportRenderer(typeof(Lip.Player.Views.Components.EmptyEntry), typeof(Lip.Player.Droid.Views.EmptyEntryRenderer))]
 namespace Lip.Player.Droid.Views
 {
     /// <summary>

@@ -5,6 +5,7 @@ using Lip.Player.Views.Components;
 using Plugin.CurrentActivity;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(GestureView), typeof(Lip.Player.Droid.Views.GestureViewRenderer))]
 namespace Lip.Player.Droid.Views
 {
     /// <summary>

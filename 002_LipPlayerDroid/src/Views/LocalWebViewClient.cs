@@ -72,7 +72,7 @@ namespace Lip.Player.Droid.Views
 
         private bool shouldOverrideUrlLoading(Uri uri)
         {
-            return (uri.Scheme == "local" || uri.Host == "localhost") && Services.ContentRouterFactory.LocalWebRouter.Exist(uri.AbsolutePath);
+            return (uri.Scheme == "local" || uri.Host == "localhost") && Lip.Player.Services.ContentRouterFactory.LocalWebRouter.Exist(uri.AbsolutePath);
         }
 
         private WebResourceResponse interceptLocalRequest(Uri uri)
@@ -95,7 +95,7 @@ namespace Lip.Player.Droid.Views
                 {
                     // The leading slash is stripped, so "/a/b.html" is looked up as "a/b.html". A
                     // null result lets the web view load the URL itself.
-                    var resource = Services.ContentRouterFactory.LocalWebRouter.GetContent(path.Substring(1));
+                    var resource = Lip.Player.Services.ContentRouterFactory.LocalWebRouter.GetContent(path.Substring(1));
                     if (resource == null)
                         return null;
 
@@ -107,7 +107,7 @@ namespace Lip.Player.Droid.Views
                 var t = new ImageFetchTask(new Uri("https://" + uri.Host + uri.AbsolutePath));
                 return t.GetOrFetch().Select(data =>
                 {
-                    var content = Services.ContentResourceUtil.GetContentType(uri.LocalPath);
+                    var content = Lip.Player.Services.ContentResourceUtil.GetContentType(uri.LocalPath);
                     var iStream = new MemoryStream(data);
                     return new WebResourceResponse(content, "UTF-8", iStream);
 
@@ -119,7 +119,7 @@ namespace Lip.Player.Droid.Views
                 var t = new ImageFetchTask(uri);
                 return t.Get().Select(data =>
                 {
-                    var content = Services.ContentResourceUtil.GetContentType(uri.LocalPath);
+                    var content = Lip.Player.Services.ContentResourceUtil.GetContentType(uri.LocalPath);
                     var iStream = new MemoryStream(data);
                     return new WebResourceResponse(content, "UTF-8", iStream);
 

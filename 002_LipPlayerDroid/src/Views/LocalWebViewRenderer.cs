@@ -9,6 +9,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Components = Lip.Player.Views.Components;
 
+[assembly: ExportRenderer(typeof(Components.LocalWebView), typeof(Lip.Player.Droid.Views.LocalWebViewRenderer))]
 namespace Lip.Player.Droid.Views
 {
     /// <summary>
@@ -95,9 +96,8 @@ namespace Lip.Player.Droid.Views
         private bool onNavigation(Uri uri)
         {
             updateCanGoBackForward();
-            var onNavigation = (Element as Components.LocalWebView)?.OnNavigation;
-            // Returns false when no handler is set, letting the web view load the URL.
-            return onNavigation?.Invoke(uri) ?? false;
+            // Returns false without a LocalWebView element, letting the web view load the URL.
+            return (Element as Components.LocalWebView)?.OnNavigation(uri) ?? false;
         }
 
         private async void onNavigated(Uri uri)

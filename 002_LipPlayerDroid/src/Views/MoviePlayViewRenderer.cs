@@ -8,6 +8,7 @@ using Android.Views;
 using Lip.Player.Util;
 using Components = Lip.Player.Views.Components;
 
+[assembly: ExportRenderer(typeof(Components.MoviePlayView), typeof(Lip.Player.Droid.Views.MoviePlayViewRenderer))]
 namespace Lip.Player.Droid.Views
 {
     /// <summary>

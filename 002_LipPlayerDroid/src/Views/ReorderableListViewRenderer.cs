@@ -14,6 +14,7 @@ using ListView = Xamarin.Forms.ListView;
 using Point = Android.Graphics.Point;
 using View = Android.Views.View;
 
+[assembly: ExportRenderer(typeof(Components.ReorderableListView), typeof(Lip.Player.Droid.Views.ReorderableListViewRenderer))]
 namespace Lip.Player.Droid.Views
 {
     /// <summary>

@@ -51,7 +51,5 @@ namespace Java.Nio
 		public static FloatBuffer Wrap (float[] array) => new FloatBuffer (array);
 
 		public override int Capacity () => array.Length;
-
-		public float Get (int index) => array [index];
 	}
 }
