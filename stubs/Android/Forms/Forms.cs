@@ -4,9 +4,9 @@
 //   Forms.RunUntil(condition, timeout)  runs the main-thread queue on the calling thread (which thereby
 //       becomes the main thread) until condition() holds or the timeout passes, and returns condition().
 //       Device.BeginInvokeOnMainThread, Device.StartTimer, animations and awaits inside queued code all
-//       go through this queue. On each pass it also picks up Application.Current, so that the pages of
-//       a new Application are measured and laid out as they appear (HeadlessPlatform); starting the
-//       app and sending Appearing/Disappearing is the activity's part (FormsAppCompatActivity).
+//       go through this queue. On each pass it also lays out the pages that Application.Current shows
+//       (HeadlessPlatform); starting the app and sending Appearing/Disappearing is the activity's part
+//       (FormsAppCompatActivity).
 //   Forms.OpenedUris   every Uri given to Device.OpenUri, in order.
 //   Forms.QuitRequested   set once Application.Quit() has been called.
 using System;
@@ -47,20 +47,22 @@ namespace Xamarin.Forms
 			Device.Info = new HeadlessDeviceInfo();
 			Device.SetIdiom(TargetIdiom.Phone);
 			DependencyService.Register<Xamarin.Forms.Internals.ISystemResourcesProvider, HeadlessResourcesProvider>();
-			queue.BeforeEachPass = attachCurrentApplication;
+			queue.BeforeEachPass = onPumpPass;
 			IsInitialized = true;
 		}
 
 		public static bool RunUntil(Func<bool> condition, TimeSpan timeout) => queue.RunUntil(condition, timeout);
 
-		static void attachCurrentApplication()
+		static void onPumpPass()
 		{
 			var application = Application.Current;
-			if (application == platformApplication)
-				return;
-			platform?.Detach();
-			platformApplication = application;
-			platform = application == null ? null : new HeadlessPlatform(queue, application);
+			if (application != platformApplication)
+			{
+				platform?.Detach();
+				platformApplication = application;
+				platform = application == null ? null : new HeadlessPlatform(queue, application);
+			}
+			platform?.Pass();
 		}
 
 		internal static void RecordOpenedUri(Uri uri)

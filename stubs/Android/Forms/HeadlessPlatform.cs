@@ -1,8 +1,11 @@
 // Stands in for the part of Xamarin.Forms.Platform.Android's renderers that makes pages measurable:
 // every element under the Application is marked platform-enabled, as a renderer does when it is
-// created, so Xamarin.Forms measures and lays it out; and each page that appears (whoever sends
-// Appearing: the activity for the navigation's top page, PopupNavigation for popups) is laid out on
-// the main-thread queue: its root page at the screen size, the page itself at its parent's size.
+// created, so Xamarin.Forms measures and lays it out; and every shown page is laid out on the
+// main-thread queue, its root page at the screen size and the page itself at its parent's size. Shown
+// pages are the main page, the modal pages and the current pages of their containers (checked on each
+// pump pass), and any page that is sent Appearing (popups). Starting the app and sending Appearing /
+// Disappearing is the activity's part (FormsAppCompatActivity).
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Xamarin.Forms
@@ -18,13 +21,6 @@ namespace Xamarin.Forms
 			this.application = application;
 			application.PageAppearing += onPageAppearing;
 			application.DescendantAdded += onDescendantAdded;
-			// Pages that appeared before the platform was attached.
-			var shown = application.NavigationProxy.ModalStack.Prepend(application.MainPage).Where(page => page != null).ToList();
-			foreach (var page in shown)
-			{
-				enable(page);
-				queue.Enqueue(() => layout(page));
-			}
 		}
 
 		public void Detach()
@@ -33,11 +29,28 @@ namespace Xamarin.Forms
 			application.DescendantAdded -= onDescendantAdded;
 		}
 
-		void onPageAppearing(object sender, Page page)
+		/// <summary>Lays out the shown pages that have no size yet.</summary>
+		public void Pass()
 		{
-			enable(page);
-			queue.Enqueue(() => layout(page));
+			foreach (var page in shownPages())
+				if (page.Width <= 0 || page.Height <= 0)
+					show(page);
 		}
+
+		IEnumerable<Page> shownPages()
+		{
+			foreach (var root in application.NavigationProxy.ModalStack.Prepend(application.MainPage))
+			{
+				var page = root;
+				while (page != null)
+				{
+					yield return page;
+					page = (page as IPageContainer<Page>)?.CurrentPage;
+				}
+			}
+		}
+
+		void onPageAppearing(object sender, Page page) => queue.Enqueue(() => show(page));
 
 		void onDescendantAdded(object sender, ElementEventArgs e)
 		{
@@ -45,12 +58,12 @@ namespace Xamarin.Forms
 				visual.IsPlatformEnabled = true;
 		}
 
-		static void enable(Element root)
+		static void show(Page page)
 		{
-			if (root is VisualElement visual)
-				visual.IsPlatformEnabled = true;
-			foreach (var element in root.Descendants().OfType<VisualElement>())
+			page.IsPlatformEnabled = true;
+			foreach (var element in page.Descendants().OfType<VisualElement>())
 				element.IsPlatformEnabled = true;
+			layout(page);
 		}
 
 		static void layout(Page page)
