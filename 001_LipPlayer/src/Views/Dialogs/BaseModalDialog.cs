@@ -16,6 +16,8 @@ namespace Lip.Player.Views.Dialogs
     public class BaseModalDialog<T> : PopupPage
     {
         readonly TaskCompletionSource<T> result = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
+        bool closed;
+        T closedValue;
         Task closing;
         bool isInitialized;
 
@@ -68,14 +70,16 @@ namespace Lip.Player.Views.Dialogs
         /// </summary>
         public Task Close(T value)
         {
-            if (closing == null)
+            if (!closed)
             {
-                closing = close(value);
+                closed = true;
+                closedValue = value;
+                closing = close();
             }
-            return closing;
+            return closing ?? result.Task;
         }
 
-        async Task close(T value)
+        async Task close()
         {
             try
             {
@@ -86,17 +90,16 @@ namespace Lip.Player.Views.Dialogs
             }
             finally
             {
-                result.TrySetResult(value);
+                result.TrySetResult(closedValue);
             }
         }
 
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            if (closing == null && !PopupNavigation.Instance.PopupStack.Contains(this))
+            if (!PopupNavigation.Instance.PopupStack.Contains(this))
             {
-                closing = Task.CompletedTask;
-                result.TrySetResult(default(T));
+                result.TrySetResult(closed ? closedValue : default(T));
             }
         }
 

@@ -17,6 +17,8 @@ namespace Lip.Player.Views.Modals
         internal static T CanceledResult => typeof(T) == typeof(ModalResult) ? (T)(object)ModalResult.Canceled : default(T);
 
         readonly TaskCompletionSource<T> result = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
+        bool closed;
+        T closedValue;
         Task closing;
 
         public ModalNavigationPage(Page root) : base(root)
@@ -28,14 +30,16 @@ namespace Lip.Player.Views.Modals
         /// </summary>
         internal Task Close(T value)
         {
-            if (closing == null)
+            if (!closed)
             {
-                closing = close(value);
+                closed = true;
+                closedValue = value;
+                closing = close();
             }
-            return closing;
+            return closing ?? result.Task;
         }
 
-        async Task close(T value)
+        async Task close()
         {
             try
             {
@@ -46,7 +50,7 @@ namespace Lip.Player.Views.Modals
             }
             finally
             {
-                result.TrySetResult(value);
+                result.TrySetResult(closedValue);
             }
         }
 
@@ -69,11 +73,7 @@ namespace Lip.Player.Views.Modals
                 return;
             }
             ((Application)sender).ModalPopped -= onModalPopped;
-            if (closing == null)
-            {
-                closing = Task.CompletedTask;
-                result.TrySetResult(CanceledResult);
-            }
+            result.TrySetResult(closed ? closedValue : CanceledResult);
         }
 
         public Task<T> ToTask() => result.Task;

@@ -1,0 +1,14 @@
+using System;
+using Lip.Player.Model;
+using Lip.Player.Views.Pages;
+using Xamarin.Forms;
+
+namespace Lip.Player.Views.Modals
+{
+	public class LoginModalNavigationPage : ModalNavigationPage<ModalResult>
+	{
+		public LoginModalNavigationPage() : base(new Accounts.LoginEntrancePage())
+		{
+		}
+	}
+}
