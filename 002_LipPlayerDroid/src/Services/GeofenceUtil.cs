@@ -75,7 +75,7 @@ namespace Lip.Player.Droid.Services
 
                     // Remaining lifetime in milliseconds. An expiry 2 hours ahead gives 7,200,000.
                     // Expired areas give zero or less and are skipped.
-                    var expirationMS = (int)(notification.Expire.Value - now).TotalMilliseconds;
+                    var expirationMS = (long)(notification.Expire.Value - now).TotalMilliseconds;
 
                     if (expirationMS > 0)
                     {
