@@ -44,6 +44,15 @@ namespace LipPlayer.Tests
             Assert.True(TestSupport.RunUntil(() => page.Width > 0));
         }
 
+        static (ModalPage, ModalNavigationPage<ModalResult>) showModal()
+        {
+            show(new NavigationPage(new ContentPage()));
+            var page = new ModalPage();
+            var modal = new ModalNavigationPage<ModalResult>(page);
+            TestSupport.Run(() => Application.Current.MainPage.Navigation.PushModalAsync(modal));
+            return (page, modal);
+        }
+
         [Fact]
         public void DialogClosedTwiceCompletesOnceWithTheFirstResult()
         {
@@ -68,10 +77,7 @@ namespace LipPlayer.Tests
         [Fact]
         public void ModalPageCloseHandsTheResultToTheAwaitingCallerAndPopsTheModal()
         {
-            show(new NavigationPage(new ContentPage()));
-            var page = new ModalPage();
-            var modal = new ModalNavigationPage<ModalResult>(page);
-            TestSupport.Run(() => Application.Current.MainPage.Navigation.PushModalAsync(modal));
+            var (page, modal) = showModal();
 
             var result = TestSupport.Run(async () =>
             {
@@ -86,10 +92,7 @@ namespace LipPlayer.Tests
         [Fact]
         public void BackOnTheModalRootLeavesItAsCanceled()
         {
-            show(new NavigationPage(new ContentPage()));
-            var page = new ModalPage();
-            var modal = new ModalNavigationPage<ModalResult>(page);
-            TestSupport.Run(() => Application.Current.MainPage.Navigation.PushModalAsync(modal));
+            var (page, modal) = showModal();
 
             var result = TestSupport.Run(async () =>
             {
