@@ -138,7 +138,7 @@ namespace Xamarin.Forms.Platform.Android
 		}
 
 		/// <summary>One row per item of the list's ItemsSource; rows are blank views.</summary>
-		class ItemsAdapter : BaseAdapter, IListAdapter
+		class ItemsAdapter : BaseAdapter
 		{
 			readonly Context context;
 			readonly ListView list;
