@@ -4,7 +4,8 @@
 // main-thread queue and prints the page on top of the navigation each time it changes.
 // Settings come from the environment: LIP_API_URL / LIP_SHOP_URL (server, see stubs/ApiServer),
 // LIP_POSITION ("lat,lon"), LIP_OFFLINE=1 (no network), LIP_DATA_DIR (storage folder),
-// LIP_RUN_SECONDS (how long to run before the background/foreground round, default 20).
+// LIP_RUN_SECONDS (how long to run before the background/foreground round, default 20). It ends
+// early when the app closes itself (PlatformService.ShutdownApp).
 using System;
 using System.Linq;
 using Lip.Player.Droid;
@@ -16,17 +17,23 @@ namespace LipHost
 	public static class Program
 	{
 		static string lastTop;
+		static MainActivity activity;
 
 		public static int Main(string[] args)
 		{
 			CrossConnectivity.Current.IsConnected = Environment.GetEnvironmentVariable("LIP_OFFLINE") != "1";
 			var seconds = int.Parse(Environment.GetEnvironmentVariable("LIP_RUN_SECONDS") ?? "20");
 
-			var activity = new MainActivity();
+			activity = new MainActivity();
 			activity.PerformCreate(null);
 			activity.PerformStart();
 			activity.PerformResume();
 			Pump(TimeSpan.FromSeconds(seconds));
+			if (activity.IsFinishing)
+			{
+				Console.WriteLine("-- the app closed itself");
+				return 0;
+			}
 
 			Console.WriteLine("-- background");
 			activity.PerformPause();
@@ -51,7 +58,7 @@ namespace LipHost
 					lastTop = top;
 					Console.WriteLine($"page: {top}");
 				}
-				return DateTime.UtcNow >= end || Forms.QuitRequested;
+				return DateTime.UtcNow >= end || activity.IsFinishing;
 			}, time + TimeSpan.FromSeconds(1));
 		}
 

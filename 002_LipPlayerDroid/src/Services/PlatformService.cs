@@ -124,7 +124,7 @@ namespace Lip.Player.Droid.Services
 
         public void ShutdownApp()
         {
-            Process.GetCurrentProcess().CloseMainWindow();
+            CrossCurrentActivity.Current.Activity.FinishAffinity();
         }
 
         double getScreenShortSize()

@@ -83,6 +83,12 @@ namespace Android.App
 
 		// The calls the Android framework makes when the activity moves through its lifecycle.
 
+		/// <summary>Set once the activity has been asked to finish.</summary>
+		public bool IsFinishing { get; private set; }
+
+		/// <summary>Finishes this activity and those below it in the task: the app's screens close.</summary>
+		public void FinishAffinity () => IsFinishing = true;
+
 		public void PerformCreate (Bundle savedInstanceState)
 		{
 			OnCreate (savedInstanceState);
