@@ -1,13 +1,11 @@
-using System;
-using Lip.Player.Model;
-using Lip.Player.Views.Pages;
-using Xamarin.Forms;
-
 namespace Lip.Player.Views.Modals
 {
+	/// <summary>
+	/// The user's messages as a modal; MessageboxPopup opens it over the settings page.
+	/// </summary>
 	public class MessagesNavigationPage : ModalNavigationPage<ModalResult>
 	{
-		public MessagesNavigationPage() : base(new ContentPage())
+		public MessagesNavigationPage() : base(new MessagesPage())
 		{
 		}
 	}
