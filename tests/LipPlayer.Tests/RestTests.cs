@@ -9,7 +9,6 @@ using Lip.Player.api;
 using Lip.Player.Contexts;
 using LipApiServer;
 using Plugin.Connectivity;
-using Xamarin.Forms;
 using Xunit;
 
 namespace LipPlayer.Tests
@@ -29,10 +28,8 @@ namespace LipPlayer.Tests
 
         public RestTests()
         {
-            // RestClient takes its User-Agent from the platform's IDeviceInfoService, which 002
-            // registers with DependencyService; loading 002 first lets DependencyService find it.
-            _ = typeof(Lip.Player.Droid.Services.PlatformService).Assembly;
-            Forms.Init(null, null);
+            // RestClient takes its User-Agent from the platform's IDeviceInfoService.
+            TestSupport.InitForms();
 
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
