@@ -82,6 +82,21 @@ namespace LipPlayer.Tests
             return page;
         }
 
+        class Marker : ISynchronizationTask
+        {
+            public SyncPath Path { get; } = new SyncPath("test/marker");
+            public bool Done;
+            public Task ExecuteAsync() { Done = true; return Task.CompletedTask; }
+        }
+
+        /// <summary>Waits until the sync tasks queued so far have run.</summary>
+        static void waitForQueuedSync()
+        {
+            var marker = new Marker();
+            SynchronizationTaskUtil.Enqueue(marker, QueuePriority.Low);
+            Assert.True(TestSupport.RunUntil(() => marker.Done));
+        }
+
         /// <summary>Starts the program as the phone does and waits for the events tab.</summary>
         static RootEventsPage start()
         {
@@ -134,13 +149,15 @@ namespace LipPlayer.Tests
             Assert.True(TestSupport.RunUntil(() => shown.Feeds?.Count == 2));
             // Newest first.
             Assert.Equal(new[] { "Summer Festival 2025", "Welcome" }, shown.Feeds.Select(f => f.Title));
+            // The uploads queued by the login have run, so the read stays local until the upload below.
+            waitForQueuedSync();
             var feed = shown.Feeds[0];
             Assert.True(feed.Unread);
 
             Device.BeginInvokeOnMainThread(() => feed.OpenCommand.Execute(null));
             Assert.True(TestSupport.RunUntil(() => top() is FeedImagePage));
             var stored = TestSupport.Run(() => Repositories.Feeds.GetAsync("2"));
-            Assert.True(stored.Read && stored.IsLocal, $"{stored.Read} {stored.IsLocal}");
+            Assert.True(stored.Read && stored.IsLocal);
             Assert.False(feed.Unread);
             Assert.True(feed.IsOpen);
 
