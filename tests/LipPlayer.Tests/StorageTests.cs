@@ -89,6 +89,8 @@ namespace LipPlayer.Tests
             await Repositories.Channels.Update(new ChannelData { ChannelId = 901, Name = "Common", IsCommon = true });
             await Repositories.Contents.Update(new ContentData { EventID = "31", ContentID = "c31", SelectedDownloadQuality = DownloadQuality.High });
             await Repositories.CheckinAsLocal(area(31, 32));
+            // No repository removes these one by one; only clearing the account database does.
+            await Repositories.GetOrCreate(area(33, 34));
             await Repositories.Updated.Update(new UpdateTimeData { Path = "account/test", LastSyncLocalTime = DateTime.UtcNow });
             await Repositories.Updated.Update(new UpdateTimeData { Path = "common/test", LastSyncLocalTime = DateTime.UtcNow });
 
@@ -98,6 +100,7 @@ namespace LipPlayer.Tests
             Assert.Null(await Repositories.Credential.GetAsync());
             Assert.Empty(await Repositories.Contents.GetKeysAsync());
             Assert.Empty(await Repositories.CheckinHistories.GetKeysAsync());
+            Assert.Null(await Repositories.CheckinNotification.GetAsync("33/34"));
             Assert.Null(await Repositories.Updated.GetAsync("account/test"));
             Assert.NotNull(await Repositories.Updated.GetAsync("common/test"));
             Assert.Equal("Common", (await Repositories.Channels.GetAsync("901")).Name);
