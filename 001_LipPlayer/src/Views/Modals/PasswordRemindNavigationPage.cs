@@ -1,13 +1,8 @@
-using System;
-using Lip.Player.Model;
-using Lip.Player.Views.Pages;
-using Xamarin.Forms;
-
 namespace Lip.Player.Views.Modals
 {
 	public class PasswordRemindNavigationPage : ModalNavigationPage<ModalResult>
 	{
-		public PasswordRemindNavigationPage() : base(new ContentPage())
+		public PasswordRemindNavigationPage() : base(new Accounts.PasswordRemindPage())
 		{
 		}
 	}

@@ -1,13 +1,14 @@
 using System;
-using Lip.Player.Model;
-using Lip.Player.Views.Pages;
-using Xamarin.Forms;
+using Lip.Player.Views.Pages.Settings;
 
 namespace Lip.Player.Views.Modals.Channels
 {
-	public class AddChannelWebPage : BaseContentPage
+	/// <summary>
+	/// A found channel's web page, where the channel is added.
+	/// </summary>
+	public class AddChannelWebPage : SettingWebView
 	{
-		public AddChannelWebPage(Uri uri)
+		public AddChannelWebPage(Uri uri) : base(uri, "チャンネル検索")
 		{
 		}
 	}

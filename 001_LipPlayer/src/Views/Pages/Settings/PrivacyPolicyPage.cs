@@ -1,14 +1,15 @@
-using System;
-using Lip.Player.Model;
-using Lip.Player.Views.Pages;
-using Xamarin.Forms;
+using Lip.Player.Views.Components;
 
 namespace Lip.Player.Views.Pages.Settings
 {
-	public class PrivacyPolicyPage : BaseContentPage
+	/// <summary>
+	/// The privacy policy, a local web page shown as the help pages are.
+	/// </summary>
+	public class PrivacyPolicyPage : HelpLocalWebPage
 	{
-		public PrivacyPolicyPage()
+		public PrivacyPolicyPage() : base("privacy.html")
 		{
+			((TopBar)TopView).Title = "プライバシーポリシー";
 		}
 	}
 }

@@ -1,14 +1,15 @@
-using System;
-using Lip.Player.Model;
-using Lip.Player.Views.Pages;
-using Xamarin.Forms;
+using Lip.Player.Views.Components;
 
 namespace Lip.Player.Views.Pages.Settings
 {
-	public class TermOfServicePage : BaseContentPage
+	/// <summary>
+	/// The terms of service, a local web page shown as the help pages are.
+	/// </summary>
+	public class TermOfServicePage : HelpLocalWebPage
 	{
-		public TermOfServicePage()
+		public TermOfServicePage() : base("terms.html")
 		{
+			((TopBar)TopView).Title = "利用規約";
 		}
 	}
 }
