@@ -40,9 +40,10 @@ namespace Lip.Player
 
 		public App()
 		{
+			InitializeComponent();
 			// Implicit styles set in code: frames lose their shadow, and grids lose margin,
 			// padding and spacing.
-			Current.Resources = new ResourceDictionary
+			Current.Resources.MergedDictionaries.Add(new ResourceDictionary
 			{
 				new Style(typeof(Frame)) { Setters = { new Setter() { Property = Frame.HasShadowProperty, Value = false } } },
 				new Style(typeof(Grid))
@@ -55,9 +56,8 @@ namespace Lip.Player
 						new Setter() { Property = Grid.ColumnSpacingProperty, Value = 0 }
 					}
 				}
-			};
+			});
 
-			InitializeComponent();
 			Init();
 
 			SynchronizationScheduler.Instance.Start();

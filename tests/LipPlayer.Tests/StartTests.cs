@@ -78,6 +78,16 @@ namespace LipPlayer.Tests
         }
 
         [Fact]
+        public void TheAppsImplicitStylesAndItsXamlResourcesBothHold()
+        {
+            start();
+            var grid = new Grid();
+            new ContentPage { Content = grid, Parent = Application.Current };
+            Assert.Equal(0, grid.RowSpacing);
+            Assert.True(Application.Current.Resources.ContainsKey("NospaceGrid"));
+        }
+
+        [Fact]
         public void AnOutdatedVersionShowsTheUpdateAlertOpensTheStoreAndCloses()
         {
             server.MinimumVersion = "999";
