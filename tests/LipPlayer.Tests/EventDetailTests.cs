@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using Lip.Player.api;
+using Lip.Player.Droid;
+using Lip.Player.Model;
+using Lip.Player.Synchronization.Tasks;
+using Lip.Player.Views.Components;
+using Lip.Player.Views.Dialogs;
+using Lip.Player.Views.Modals;
+using Lip.Player.Views.Pages;
+using Lip.Player.Views.Pages.Root;
+using LipApiServer;
+using Plugin.InputKit.Shared.Controls;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using AlertArguments = Xamarin.Forms.Internals.AlertArguments;
+using Xunit;
+using AndroidEnvironment = Android.OS.Environment;
+using FileService = Lip.Player.Services.FileService;
+
+namespace LipPlayer.Tests
+{
+    /// <summary>
+    /// The event detail page and the pages it opens, after the program's start (MainActivity
+    /// through the Android stand-in) against the server replacement; alerts are answered OK.
+    /// </summary>
+    public class EventDetailTests : IDisposable
+    {
+        static readonly string dataDir = Path.Combine(Path.GetTempPath(), "lip-eventdetail-tests-" + Guid.NewGuid().ToString("N"));
+        readonly ApiServer server;
+        readonly string oldApiUrl = Environment.GetEnvironmentVariable("LIP_API_URL");
+        readonly string oldShopUrl = Environment.GetEnvironmentVariable("LIP_SHOP_URL");
+        readonly List<string> alerts = new List<string>();
+
+        static string seedPath([CallerFilePath] string here = null)
+            => Path.Combine(Path.GetDirectoryName(here), "..", "..", "stubs", "ApiServer", "seed.json");
+
+        public EventDetailTests()
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LIP_DATA_DIR")))
+                Environment.SetEnvironmentVariable("LIP_DATA_DIR", dataDir);
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new ApiServer(port, seedPath()).Start();
+            Environment.SetEnvironmentVariable("LIP_API_URL", server.BaseUrl);
+            Environment.SetEnvironmentVariable("LIP_SHOP_URL", server.BaseUrl);
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (sender, alert) =>
+            {
+                alerts.Add(alert.Message);
+                alert.SetResult(true);
+            });
+        }
+
+        public void Dispose()
+        {
+            MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+            server.Dispose();
+            Environment.SetEnvironmentVariable("LIP_API_URL", oldApiUrl);
+            Environment.SetEnvironmentVariable("LIP_SHOP_URL", oldShopUrl);
+        }
+
+        /// <summary>
+        /// A stored login (with the licence agreed) and the given settings, then the start up to
+        /// the events page.
+        /// </summary>
+        static void startLoggedIn(Action<SettingData> settings)
+        {
+            Lip.Player.App.Init();
+            TestSupport.Run(async () =>
+            {
+                await Repositories.InitilizeRepositories();
+                var res = await Login.RequestAsync(new Login.Request { UserName = "taro@example.com", Password = "Passw0rd1" });
+                await Repositories.Credential.StoreAsync(new CredentialData { UserID = res.Content.UserID, Nickname = res.Content.Nickname, Identify = res.Content.Identify, UserName = "taro@example.com" });
+                await Repositories.Setting.Update(s =>
+                {
+                    s.AgreedLicenseVersion = 300;
+                    settings(s);
+                });
+            });
+
+            var activity = new MainActivity();
+            activity.PerformCreate(null);
+            activity.PerformStart();
+            activity.PerformResume();
+            Assert.True(TestSupport.RunUntil(() => top() is RootEventsPage));
+        }
+
+        static Page top()
+        {
+            var page = Application.Current?.MainPage;
+            page = page?.Navigation.ModalStack.LastOrDefault() ?? page;
+            while (page is IPageContainer<Page> container && container.CurrentPage != null)
+                page = container.CurrentPage;
+            return page;
+        }
+
+        static EventDetailPage openEvent(long eventID)
+        {
+            var page = new EventDetailPage(Repositories.GetEventAsync(eventID).Result);
+            TestSupport.Run(() => top().Navigation.PushAsync(page));
+            return page;
+        }
+
+        static IEnumerable<Element> descendants(Element element)
+            => ((IElementController)element).LogicalChildren.SelectMany(child => descendants(child).Prepend(child));
+
+        static EventDetailContentCell.Context row(EventDetailPage page, string contentID)
+            => ((EventDetailPage.Context)page.BindingContext).Contents?.FirstOrDefault(c => c.ContentData.ContentID == contentID);
+
+        /// <summary>Taps the cell's button in the given column (0 play, 2 action, 3 details).</summary>
+        static void tap(EventDetailPage page, string contentID, int column)
+        {
+            EventDetailContentCell cell = null;
+            Assert.True(TestSupport.RunUntil(() => (cell = descendants(page).OfType<EventDetailContentCell>()
+                .FirstOrDefault(c => c.BindingContext == row(page, contentID))) != null));
+            var button = descendants(cell).OfType<Button>().Single(b => Grid.GetColumn(b) == column);
+            ((IButtonController)button).SendClicked();
+        }
+
+        static T popup<T>() where T : class
+        {
+            T dialog = null;
+            Assert.True(TestSupport.RunUntil(() => (dialog = PopupNavigation.Instance.PopupStack.LastOrDefault() as T) != null));
+            return dialog;
+        }
+
+        [Fact]
+        public void ADownloadGoesToTheChosenDestinationAndDeletingItRemovesTheFile()
+        {
+            var sdCard = Path.Combine(dataDir, "sdcard-" + Guid.NewGuid().ToString("N"));
+            AndroidEnvironment.StorageVolumes.Add(sdCard);
+            try
+            {
+                startLoggedIn(s =>
+                {
+                    s.DownloadDestination = DownloadDestination.Undefined;
+                    s.PreventAirDownload = true;
+                });
+                var page = openEvent(101);
+                Assert.True(TestSupport.RunUntil(() => row(page, "C1002")?.ContentStatus == ContentStatus.CanDownload));
+
+                tap(page, "C1002", 2);
+                ((AirDownloadNoticeDialog.Context)popup<AirDownloadNoticeDialog>().BindingContext).ExecuteCommand.Execute(null);
+                ((DownloadQualityDialog.Context)popup<DownloadQualityDialog>().BindingContext).ExecuteCommand.Execute(null);
+                var destination = popup<DownloadDestinationDialog>();
+                destination.FindByName<RadioButtonGroupView>("ratioGroup").SelectedIndex = 1;
+                ((DownloadDestinationDialog.Context)destination.BindingContext).ExecuteCommand.Execute(null);
+                var notify = popup<DownloadIconNotifyDialog>();
+                TestSupport.Run(() => notify.Close(ModalDialogResult.Closed));
+
+                Assert.True(TestSupport.RunUntil(() => row(page, "C1002")?.ContentStatus == ContentStatus.Downloaded));
+                var file = Path.Combine(FileService.ExternalContentDestPath, Repositories.UserID.ToString(), "C1002.mp4");
+                Assert.StartsWith(sdCard, file);
+                Assert.True(File.Exists(file));
+                Assert.Equal(DownloadDestination.External, Repositories.Setting.Value.DownloadDestination);
+                Assert.Equal(DownloadQuality.Medium, Repositories.Contents.GetAsync("101/C1002").Result.SelectedDownloadQuality);
+
+                tap(page, "C1002", 3);
+                var details = popup<ContentDetailDialog>();
+                var delete = descendants(details).OfType<Button>().Single(b => b.Parent is Grid g && g.StyleClass?.Contains("deleteButton") == true);
+                ((IButtonController)delete).SendClicked();
+
+                Assert.True(TestSupport.RunUntil(() => !File.Exists(file) && row(page, "C1002")?.ContentStatus == ContentStatus.CanDownload));
+                Assert.Contains(alerts, a => a.Contains("削除"));
+                TestSupport.Run(() => details.Close(ModalDialogResult.Closed));
+            }
+            finally
+            {
+                AndroidEnvironment.StorageVolumes.Remove(sdCard);
+            }
+        }
+
+        [Fact]
+        public void PlayingProtectedContentEndsInADrmErrorThatThePageReports()
+        {
+            startLoggedIn(s => s.PreventAirStreaming = true);
+            var page = openEvent(101);
+            Assert.True(TestSupport.RunUntil(() => row(page, "C1002")?.CanPlayStreaming == true));
+            ModalNavigationPage<MoviePlayerlResult> player = null;
+            Application.Current.ModalPushed += (s, e) => player = player ?? e.Modal as ModalNavigationPage<MoviePlayerlResult>;
+
+            tap(page, "C1002", 0);
+            ((AirStreamingNoticeDialog.Context)popup<AirStreamingNoticeDialog>().BindingContext).ExecuteCommand.Execute(null);
+            Assert.True(TestSupport.RunUntil(() => player != null));
+
+            Assert.Equal(MoviePlayerlResult.DrmError, TestSupport.Run(() => player.ToTask()));
+            Assert.True(TestSupport.RunUntil(() => alerts.Contains("エラーが発生しました。しばらくしてからもう一度お試しください。") && top() == page));
+        }
+
+        [Fact]
+        public void ASerialTheServerDoesNotKnowIsRefusedAndOneItRegisteredIsAccepted()
+        {
+            startLoggedIn(s => { });
+            TestSupport.Run(() => ContentsSyncTask.ForceSync(102));
+            var content = Repositories.Contents.GetAsync("102/C2001").Result;
+            var page = new RegisterQRModalPage(content);
+            var modal = new ModalNavigationPage<RegisterQRModalResult>(page);
+            TestSupport.Run(() => top().Navigation.PushModalAsync(modal));
+            var context = (RegisterQRModalPage.Context)page.BindingContext;
+
+            context.Serial = "NOT-KNOWN-1";
+            context.ExecuteCommand.Execute(null);
+            var help = popup<RegisterationErrorHelpDialog>();
+            Assert.False(modal.ToTask().IsCompleted);
+            TestSupport.Run(() => help.Close(ModalDialogResult.Closed));
+            TestSupport.Run(() => Task.Delay(100));
+
+            server.RegisterSerial("C2001", "SERIAL-2001");
+            context.Serial = "SERIAL-2001";
+            context.ExecuteCommand.Execute(null);
+            Assert.Equal(RegisterQRModalResult.Completed, TestSupport.Run(() => modal.ToTask()));
+        }
+    }
+}
