@@ -1,15 +1,9 @@
-using Lip.Player.Views.Components;
-
 namespace Lip.Player.Views.Pages.Settings
 {
-	/// <summary>
-	/// The privacy policy, a local web page shown as the help pages are.
-	/// </summary>
-	public class PrivacyPolicyPage : HelpLocalWebPage
+	public class PrivacyPolicyPage : SettingLocalWebView
 	{
-		public PrivacyPolicyPage() : base("privacy.html")
+		public PrivacyPolicyPage() : base("privacy.html", "プライバシーポリシー")
 		{
-			((TopBar)TopView).Title = "プライバシーポリシー";
 		}
 	}
 }

@@ -1,15 +1,9 @@
-using Lip.Player.Views.Components;
-
 namespace Lip.Player.Views.Pages.Settings
 {
-	/// <summary>
-	/// The terms of service, a local web page shown as the help pages are.
-	/// </summary>
-	public class TermOfServicePage : HelpLocalWebPage
+	public class TermOfServicePage : SettingLocalWebView
 	{
-		public TermOfServicePage() : base("terms.html")
+		public TermOfServicePage() : base("terms.html", "利用規約")
 		{
-			((TopBar)TopView).Title = "利用規約";
 		}
 	}
 }
