@@ -32,7 +32,7 @@ namespace Xamarin.Forms
 		/// <summary>Lays out the shown pages that have no size yet.</summary>
 		public void Pass()
 		{
-			foreach (var page in shownPages())
+			foreach (var page in shownPages().ToList())
 				if (page.Width <= 0 || page.Height <= 0)
 					show(page);
 		}
