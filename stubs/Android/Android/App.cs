@@ -26,6 +26,19 @@ namespace Android.App
 	}
 
 	[AttributeUsage (AttributeTargets.Class)]
+	public sealed class ServiceAttribute : Attribute
+	{
+	}
+
+	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
+	public sealed class IntentFilterAttribute : Attribute
+	{
+		public IntentFilterAttribute (string[] actions) => Actions = actions;
+
+		public string[] Actions { get; }
+	}
+
+	[AttributeUsage (AttributeTargets.Class)]
 	public sealed class BroadcastReceiverAttribute : Attribute
 	{
 		public bool Enabled { get; set; }

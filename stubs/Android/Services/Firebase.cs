@@ -1,6 +1,7 @@
-// Stands in for Xamarin.Firebase.Iid and Xamarin.Firebase.Analytics. No Firebase service is
-// reached: the instance id token is made once per run, and logged analytics events are kept in
-// memory where a test can read them.
+// Stands in for Xamarin.Firebase.Iid, Xamarin.Firebase.Analytics and Xamarin.Firebase.Messaging.
+// No Firebase service is reached: the instance id token is made once per run, logged analytics
+// events are kept in memory where a test can read them, and no push message arrives unless a run
+// or test hands one to the app's messaging service.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -37,5 +38,24 @@ namespace Firebase.Analytics
 			lock (LoggedEvents)
 				LoggedEvents.Add ((name, parameters));
 		}
+	}
+}
+
+namespace Firebase.Messaging
+{
+	/// <summary>The base of the app's service that the system hands each push message to.</summary>
+	public class FirebaseMessagingService : Java.Lang.Object
+	{
+		public virtual void OnMessageReceived (RemoteMessage message)
+		{
+		}
+	}
+
+	public class RemoteMessage : Java.Lang.Object
+	{
+		public RemoteMessage (IDictionary<string, string> data) => Data = data;
+
+		/// <summary>The message's data payload.</summary>
+		public IDictionary<string, string> Data { get; }
 	}
 }
