@@ -12,7 +12,5 @@ namespace Lip.Player.Synchronization
         // Sent on SyncPaths.CheckinNotifications around a geofence check (002 GeofenceReceiver).
         Transfering,
         NoTransfer,
-        // Another name for None, which a task sends when it ends; pages hide the accessing popup on it.
-        Idle = None,
     }
 }
