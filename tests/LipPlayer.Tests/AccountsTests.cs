@@ -1,25 +1,18 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using Lip.Player;
 using Lip.Player.api;
 using Lip.Player.Contexts;
-using Lip.Player.Droid;
 using Lip.Player.Model;
-using Lip.Player.Synchronization;
 using Lip.Player.Synchronization.Tasks;
 using Lip.Player.Views.Components;
+using Lip.Player.Views.Dialogs;
 using Lip.Player.Views.Modals;
 using Lip.Player.Views.Modals.Accounts;
 using Lip.Player.Views.Pages;
 using Lip.Player.Views.Pages.Root;
 using Lip.Player.Views.Pages.Settings;
-using LipApiServer;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xunit;
@@ -32,39 +25,12 @@ namespace LipPlayer.Tests
     /// </summary>
     public class AccountsTests : IDisposable
     {
-        readonly ApiServer server;
-        readonly string oldApiUrl = Environment.GetEnvironmentVariable("LIP_API_URL");
-        readonly string oldShopUrl = Environment.GetEnvironmentVariable("LIP_SHOP_URL");
+        readonly TestServer server = new TestServer();
         readonly List<string> alerts = new List<string>();
-
-        static AccountsTests()
-        {
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LIP_DATA_DIR")))
-                Environment.SetEnvironmentVariable("LIP_DATA_DIR", Path.Combine(Path.GetTempPath(), "lip-accounts-tests-" + Guid.NewGuid().ToString("N")));
-            App.Init();
-        }
-
-        static string seedPath([CallerFilePath] string here = null)
-            => Path.Combine(Path.GetDirectoryName(here), "..", "..", "stubs", "ApiServer", "seed.json");
 
         public AccountsTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server = new ApiServer(port, seedPath()).Start();
-            Environment.SetEnvironmentVariable("LIP_API_URL", server.BaseUrl);
-            Environment.SetEnvironmentVariable("LIP_SHOP_URL", server.BaseUrl);
-
-            TestSupport.Run(async () =>
-            {
-                await Repositories.InitilizeRepositories();
-                await Repositories.RemoveAccountData();
-                await Repositories.Refresh();
-                await Repositories.Setting.Update(s => { s.AgreedLicenseVersion = 300; });
-                PopupContext.Instance.Clear();
-            });
+            TestSupport.Run(TestSupport.ResetAccount);
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (sender, alert) =>
             {
                 alerts.Add(alert.Message);
@@ -76,44 +42,22 @@ namespace LipPlayer.Tests
         {
             MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
             InitializationContext.ShouldLogout = false;
-            SynchronizationScheduler.Instance.ClearQueues();
-            LoadingScheduler.Instance.ClearQueues();
-            Application.Current = null;
+            TestSupport.StopApp();
             server.Dispose();
-            Environment.SetEnvironmentVariable("LIP_API_URL", oldApiUrl);
-            Environment.SetEnvironmentVariable("LIP_SHOP_URL", oldShopUrl);
-        }
-
-        static Page top()
-        {
-            var page = Application.Current?.MainPage;
-            page = page?.Navigation.ModalStack.LastOrDefault() ?? page;
-            while (page is IPageContainer<Page> container && container.CurrentPage != null)
-                page = container.CurrentPage;
-            return page;
-        }
-
-        static T waitFor<T>() where T : Page
-        {
-            Assert.True(TestSupport.RunUntil(() => top() is T shown && shown.Width > 0), $"{typeof(T).Name} did not show; {top()} did");
-            return (T)top();
         }
 
         /// <summary>Starts the program as the phone does, logged out, and waits for the events tab.</summary>
         static RootEventsPage start()
         {
-            var activity = new MainActivity();
-            activity.PerformCreate(null);
-            activity.PerformStart();
-            activity.PerformResume();
-            return waitFor<RootEventsPage>();
+            TestSupport.StartApp();
+            return TestSupport.WaitFor<RootEventsPage>();
         }
 
         static T open<T>(Func<INavigation, Task> show) where T : Page
         {
-            var navigation = top().Navigation;
+            var navigation = TestSupport.TopPage().Navigation;
             Device.BeginInvokeOnMainThread(() => show(navigation));
-            return waitFor<T>();
+            return TestSupport.WaitFor<T>();
         }
 
         /// <summary>Taps the page's bottom button.</summary>
@@ -132,15 +76,20 @@ namespace LipPlayer.Tests
         [Fact]
         public void SigningUpAndLoggingInAsTheNewAccountLandsLoggedInWithItsNickname()
         {
-            start();
-            var modal = new SignupModalNavigationPage();
-            var signup = open<SendCodePage>(n => n.PushModalAsync(modal));
+            var mypage = TestSupport.TapTab<RootMyeventsPage>(start(), "mypageTab");
+            SignupModalNavigationPage modal = null;
+            Application.Current.ModalPushed += (s, e) => modal = modal ?? e.Modal as SignupModalNavigationPage;
+            Device.BeginInvokeOnMainThread(() => context<RootMyeventsPage.Context>(mypage).LoginCommand.Execute(null));
+            var recommendation = TestSupport.Popup<LoginRecommendationDialog>();
+            TestSupport.Run(() => recommendation.Close(LoginRecommendationResult.Signup));
+            TestSupport.AgreeToLicence();
+            var signup = TestSupport.WaitFor<SendCodePage>();
             context<SendCodePage.Context>(signup).UserName = "new@example.com";
             tap(signup);
 
-            var register = waitFor<SignupRegisterPage>();
+            var register = TestSupport.WaitFor<SignupRegisterPage>();
             var form = context<SignupRegisterPage.Context>(register);
-            form.AuthNumber = server.CodeSentTo("new@example.com");
+            form.AuthNumber = server.Api.CodeSentTo("new@example.com");
             form.Password = form.PasswordConfirm = "NewPassw0rd";
             form.Nickname = "Newcomer";
             tap(register);
@@ -176,7 +125,7 @@ namespace LipPlayer.Tests
             Assert.True(TestSupport.RunUntil(() => alerts.Count > 0));
             Assert.Equal("パスワードが正しくありません。", alerts.Single());
             Assert.False(Repositories.IsLoggedIn);
-            Assert.Same(page, top());
+            Assert.Same(page, TestSupport.TopPage());
         }
 
         [Fact]
@@ -205,7 +154,7 @@ namespace LipPlayer.Tests
             var page = open<RemoveAccountPage>(n => n.PushAsync(new RemoveAccountPage()));
             tap(page);
 
-            waitFor<RootEventsPage>();
+            TestSupport.WaitFor<RootEventsPage>();
             Assert.True(TestSupport.RunUntil(() => !Repositories.IsLoggedIn));
             var refused = Assert.ThrowsAny<Exception>(() => TestSupport.Run(() => AutoLogin.RequestAsync(identify)));
             Assert.Contains("NoAuth", refused.Message);

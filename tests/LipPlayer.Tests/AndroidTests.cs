@@ -8,7 +8,6 @@ using Android.Gms.Location;
 using Android.Hardware.Display;
 using Android.Views;
 using Com.Sony.Lip.Android.Wasabi;
-using Lip.Player;
 using Lip.Player.Droid;
 using Lip.Player.Droid.Services;
 using Lip.Player.Model;
@@ -30,20 +29,9 @@ namespace LipPlayer.Tests
     /// </summary>
     public class AndroidTests
     {
-        static readonly string dataDir = Path.Combine(Path.GetTempPath(), "lip-android-tests-" + Guid.NewGuid().ToString("N"));
-
-        static AndroidTests()
-        {
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LIP_DATA_DIR")))
-            {
-                Environment.SetEnvironmentVariable("LIP_DATA_DIR", dataDir);
-            }
-            App.Init();
-        }
-
         public AndroidTests()
         {
-            Forms.Init(null, null);
+            TestSupport.InitForms();
             Repositories.InitilizeRepositories().Wait();
         }
 
@@ -64,7 +52,7 @@ namespace LipPlayer.Tests
         public void FileServiceAddsTheSecondaryVolumeOnlyWhileStorageIsMounted()
         {
             var service = new FileService();
-            var sdCard = Path.Combine(dataDir, "sdcard");
+            var sdCard = Path.Combine(TestSupport.DataDir, "sdcard");
             AndroidEnvironment.StorageVolumes.Add(sdCard);
             try
             {

@@ -2,20 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using Lip.Player;
 using Lip.Player.api;
 using Lip.Player.Contexts;
 using Lip.Player.Model;
 using Lip.Player.Synchronization;
 using Lip.Player.Synchronization.Tasks;
-using LipApiServer;
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
-using Xamarin.Forms;
 using Xunit;
 
 namespace LipPlayer.Tests
@@ -26,40 +20,14 @@ namespace LipPlayer.Tests
     /// </summary>
     public class ContextsTests : IDisposable
     {
-        static readonly string dataDir = Path.Combine(Path.GetTempPath(), "lip-contexts-tests-" + Guid.NewGuid().ToString("N"));
-        readonly ApiServer server;
-        readonly string oldApiUrl = Environment.GetEnvironmentVariable("LIP_API_URL");
-
-        static ContextsTests()
-        {
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LIP_DATA_DIR")))
-            {
-                Environment.SetEnvironmentVariable("LIP_DATA_DIR", dataDir);
-            }
-            App.Init();
-        }
-
-        static string seedPath([CallerFilePath] string here = null)
-            => Path.Combine(Path.GetDirectoryName(here), "..", "..", "stubs", "ApiServer", "seed.json");
+        readonly TestServer server = new TestServer();
 
         public ContextsTests()
         {
             // 002 registers the platform services the contexts ask DependencyService for.
-            _ = typeof(Lip.Player.Droid.Services.PlatformService).Assembly;
-            Forms.Init(null, null);
-
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server = new ApiServer(port, seedPath()).Start();
-            Environment.SetEnvironmentVariable("LIP_API_URL", server.BaseUrl);
-
+            TestSupport.InitForms();
             drain().Wait();
-            Repositories.InitilizeRepositories().Wait();
-            Repositories.RemoveAccountData().Wait();
-            Repositories.Refresh().Wait();
-            PopupContext.Instance.Clear();
+            TestSupport.ResetAccount().Wait();
         }
 
         public void Dispose()
@@ -67,19 +35,6 @@ namespace LipPlayer.Tests
             drain().Wait();
             CrossGeolocator.Current.Position = null;
             server.Dispose();
-            Environment.SetEnvironmentVariable("LIP_API_URL", oldApiUrl);
-        }
-
-        class Marker : ISynchronizationTask
-        {
-            public SyncPath Path { get; } = new SyncPath("test/marker");
-            public TaskCompletionSource<bool> Done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
-
-            public Task ExecuteAsync()
-            {
-                Done.TrySetResult(true);
-                return Task.CompletedTask;
-            }
         }
 
         /// <summary>Drops the queued sync tasks and waits for the one running to end.</summary>
@@ -88,9 +43,7 @@ namespace LipPlayer.Tests
             SynchronizationScheduler.Instance.Start();
             SynchronizationScheduler.Instance.ClearQueues();
             LoadingScheduler.Instance.ClearQueues();
-            var marker = new Marker();
-            SynchronizationTaskUtil.Enqueue(marker, QueuePriority.High);
-            await marker.Done.Task.WaitAsync(TimeSpan.FromSeconds(30));
+            await TestSupport.QueuedSync(QueuePriority.High).WaitAsync(TestSupport.Timeout);
         }
 
         static async Task<CredentialData> login()
@@ -202,14 +155,14 @@ namespace LipPlayer.Tests
             DownloadScheduler.Instance.Start();
             await login();
             await DownloadContext.Instance.Initilize();
-            var dest = Path.Combine(dataDir, "downloads", Guid.NewGuid().ToString("N"));
+            var dest = Path.Combine(TestSupport.DataDir, "downloads", Guid.NewGuid().ToString("N"));
             var good = await DownloadContext.Instance.Create(dest, "C4001", DownloadQuality.Medium);
             var bad = await DownloadContext.Instance.Create(dest, "C1001", DownloadQuality.Medium);
 
             await download(good);
-            server.ForcedStatus = 500;
+            server.Api.ForcedStatus = 500;
             await download(bad);
-            server.ForcedStatus = null;
+            server.Api.ForcedStatus = null;
 
             Assert.Equal(DownloadStatus.Validated, good.Status);
             Assert.Equal(DownloadStatus.Error, bad.Status);

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Lip.Player.api;
-using Lip.Player.Droid;
 using Lip.Player.Model;
 using Lip.Player.Synchronization.Tasks;
 using Lip.Player.Views.Components;
@@ -15,9 +11,7 @@ using Lip.Player.Views.Dialogs;
 using Lip.Player.Views.Modals;
 using Lip.Player.Views.Pages;
 using Lip.Player.Views.Pages.Root;
-using LipApiServer;
 using Plugin.InputKit.Shared.Controls;
-using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using AlertArguments = Xamarin.Forms.Internals.AlertArguments;
 using Xunit;
@@ -32,26 +26,11 @@ namespace LipPlayer.Tests
     /// </summary>
     public class EventDetailTests : IDisposable
     {
-        static readonly string dataDir = Path.Combine(Path.GetTempPath(), "lip-eventdetail-tests-" + Guid.NewGuid().ToString("N"));
-        readonly ApiServer server;
-        readonly string oldApiUrl = Environment.GetEnvironmentVariable("LIP_API_URL");
-        readonly string oldShopUrl = Environment.GetEnvironmentVariable("LIP_SHOP_URL");
+        readonly TestServer server = new TestServer();
         readonly List<string> alerts = new List<string>();
-
-        static string seedPath([CallerFilePath] string here = null)
-            => Path.Combine(Path.GetDirectoryName(here), "..", "..", "stubs", "ApiServer", "seed.json");
 
         public EventDetailTests()
         {
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LIP_DATA_DIR")))
-                Environment.SetEnvironmentVariable("LIP_DATA_DIR", dataDir);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server = new ApiServer(port, seedPath()).Start();
-            Environment.SetEnvironmentVariable("LIP_API_URL", server.BaseUrl);
-            Environment.SetEnvironmentVariable("LIP_SHOP_URL", server.BaseUrl);
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (sender, alert) =>
             {
                 alerts.Add(alert.Message);
@@ -62,50 +41,33 @@ namespace LipPlayer.Tests
         public void Dispose()
         {
             MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+            TestSupport.StopApp();
             server.Dispose();
-            Environment.SetEnvironmentVariable("LIP_API_URL", oldApiUrl);
-            Environment.SetEnvironmentVariable("LIP_SHOP_URL", oldShopUrl);
         }
 
         /// <summary>
-        /// A stored login (with the licence agreed) and the given settings, then the start up to
-        /// the events page.
+        /// A stored login and the given settings, then the start, with the updated licence agreed
+        /// on its screen, up to the events page.
         /// </summary>
         static void startLoggedIn(Action<SettingData> settings)
         {
-            Lip.Player.App.Init();
+            TestSupport.Run(TestSupport.ResetAccount);
             TestSupport.Run(async () =>
             {
-                await Repositories.InitilizeRepositories();
                 var res = await Login.RequestAsync(new Login.Request { UserName = "taro@example.com", Password = "Passw0rd1" });
                 await Repositories.Credential.StoreAsync(new CredentialData { UserID = res.Content.UserID, Nickname = res.Content.Nickname, Identify = res.Content.Identify, UserName = "taro@example.com" });
-                await Repositories.Setting.Update(s =>
-                {
-                    s.AgreedLicenseVersion = 300;
-                    settings(s);
-                });
+                await Repositories.Setting.Update(settings);
             });
 
-            var activity = new MainActivity();
-            activity.PerformCreate(null);
-            activity.PerformStart();
-            activity.PerformResume();
-            Assert.True(TestSupport.RunUntil(() => top() is RootEventsPage));
-        }
-
-        static Page top()
-        {
-            var page = Application.Current?.MainPage;
-            page = page?.Navigation.ModalStack.LastOrDefault() ?? page;
-            while (page is IPageContainer<Page> container && container.CurrentPage != null)
-                page = container.CurrentPage;
-            return page;
+            TestSupport.StartApp();
+            TestSupport.AgreeToLicence();
+            TestSupport.WaitFor<RootEventsPage>();
         }
 
         static EventDetailPage openEvent(long eventID)
         {
             var page = new EventDetailPage(Repositories.GetEventAsync(eventID).Result);
-            TestSupport.Run(() => top().Navigation.PushAsync(page));
+            TestSupport.Run(() => TestSupport.TopPage().Navigation.PushAsync(page));
             return page;
         }
 
@@ -122,20 +84,20 @@ namespace LipPlayer.Tests
             Assert.True(TestSupport.RunUntil(() => (cell = descendants(page).OfType<EventDetailContentCell>()
                 .FirstOrDefault(c => c.BindingContext == row(page, contentID))) != null));
             var button = descendants(cell).OfType<Button>().Single(b => Grid.GetColumn(b) == column);
+            var bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var nav = ((EventDetailPage.Context)page.BindingContext).NavExec;
+            var sw = System.Diagnostics.Stopwatch.StartNew();
+            var wasBusy = (bool)typeof(Lip.Player.Util.NavigationCommandFacroy).GetField("isBusy", bf).GetValue(nav);
+            if (wasBusy) TestSupport.RunUntil(() => !(bool)typeof(Lip.Player.Util.NavigationCommandFacroy).GetField("isBusy", bf).GetValue(nav));
+            System.Console.WriteLine($"DBGBUSY {wasBusy} for {sw.ElapsedMilliseconds} ms; popups={string.Join(",", Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack)}");
+            System.Console.WriteLine($"DBGTAP col={column} wired={typeof(EventDetailContentCell).GetField("DetailsClicked", bf).GetValue(cell) != null} busy={typeof(Lip.Player.Util.NavigationCommandFacroy).GetField("isBusy", bf).GetValue(nav)} parent={cell.Parent?.GetType().Name}");
             ((IButtonController)button).SendClicked();
-        }
-
-        static T popup<T>() where T : class
-        {
-            T dialog = null;
-            Assert.True(TestSupport.RunUntil(() => (dialog = PopupNavigation.Instance.PopupStack.LastOrDefault() as T) != null));
-            return dialog;
         }
 
         [Fact]
         public void ADownloadGoesToTheChosenDestinationAndDeletingItRemovesTheFile()
         {
-            var sdCard = Path.Combine(dataDir, "sdcard-" + Guid.NewGuid().ToString("N"));
+            var sdCard = Path.Combine(TestSupport.DataDir, "sdcard-" + Guid.NewGuid().ToString("N"));
             AndroidEnvironment.StorageVolumes.Add(sdCard);
             try
             {
@@ -148,13 +110,19 @@ namespace LipPlayer.Tests
                 Assert.True(TestSupport.RunUntil(() => row(page, "C1002")?.ContentStatus == ContentStatus.CanDownload));
 
                 tap(page, "C1002", 2);
-                ((AirDownloadNoticeDialog.Context)popup<AirDownloadNoticeDialog>().BindingContext).ExecuteCommand.Execute(null);
-                ((DownloadQualityDialog.Context)popup<DownloadQualityDialog>().BindingContext).ExecuteCommand.Execute(null);
-                var destination = popup<DownloadDestinationDialog>();
+                ((AirDownloadNoticeDialog.Context)TestSupport.Popup<AirDownloadNoticeDialog>().BindingContext).ExecuteCommand.Execute(null);
+                ((DownloadQualityDialog.Context)TestSupport.Popup<DownloadQualityDialog>().BindingContext).ExecuteCommand.Execute(null);
+                var destination = TestSupport.Popup<DownloadDestinationDialog>();
                 destination.FindByName<RadioButtonGroupView>("ratioGroup").SelectedIndex = 1;
                 ((DownloadDestinationDialog.Context)destination.BindingContext).ExecuteCommand.Execute(null);
-                var notify = popup<DownloadIconNotifyDialog>();
-                TestSupport.Run(() => notify.Close(ModalDialogResult.Closed));
+                var notify = TestSupport.Popup<DownloadIconNotifyDialog>();
+                // The closed dialog's result reaches the download's command through the queue; the
+                // yield lets that command end first, as a tap while it runs is ignored.
+                TestSupport.Run(async () =>
+                {
+                    await notify.Close(ModalDialogResult.Closed);
+                    await Task.Yield();
+                });
 
                 Assert.True(TestSupport.RunUntil(() => row(page, "C1002")?.ContentStatus == ContentStatus.Downloaded));
                 var file = Path.Combine(FileService.ExternalContentDestPath, Repositories.UserID.ToString(), "C1002.mp4");
@@ -164,7 +132,15 @@ namespace LipPlayer.Tests
                 Assert.Equal(DownloadQuality.Medium, Repositories.Contents.GetAsync("101/C1002").Result.SelectedDownloadQuality);
 
                 tap(page, "C1002", 3);
-                var details = popup<ContentDetailDialog>();
+                ContentDetailDialog details = null;
+                if (!TestSupport.RunUntil(() => (details = Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.LastOrDefault() as ContentDetailDialog) != null))
+                {
+                    var cells = descendants(page).OfType<EventDetailContentCell>().ToList();
+                    System.Console.WriteLine($"DBG cells={cells.Count} match={cells.Count(c => c.BindingContext == row(page, "C1002"))} status={row(page, "C1002")?.ContentStatus} top={TestSupport.TopPage()} alerts={string.Join("|", alerts)}");
+                    tap(page, "C1002", 3);
+                    System.Console.WriteLine("DBG retap popup=" + TestSupport.RunUntil(() => Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.LastOrDefault() is ContentDetailDialog));
+                    Assert.Fail("DBG");
+                }
                 var delete = descendants(details).OfType<Button>().Single(b => b.Parent is Grid g && g.StyleClass?.Contains("deleteButton") == true);
                 ((IButtonController)delete).SendClicked();
 
@@ -188,11 +164,11 @@ namespace LipPlayer.Tests
             Application.Current.ModalPushed += (s, e) => player = player ?? e.Modal as ModalNavigationPage<MoviePlayerlResult>;
 
             tap(page, "C1002", 0);
-            ((AirStreamingNoticeDialog.Context)popup<AirStreamingNoticeDialog>().BindingContext).ExecuteCommand.Execute(null);
+            ((AirStreamingNoticeDialog.Context)TestSupport.Popup<AirStreamingNoticeDialog>().BindingContext).ExecuteCommand.Execute(null);
             Assert.True(TestSupport.RunUntil(() => player != null));
 
             Assert.Equal(MoviePlayerlResult.DrmError, TestSupport.Run(() => player.ToTask()));
-            Assert.True(TestSupport.RunUntil(() => alerts.Contains("エラーが発生しました。しばらくしてからもう一度お試しください。") && top() == page));
+            Assert.True(TestSupport.RunUntil(() => alerts.Contains("エラーが発生しました。しばらくしてからもう一度お試しください。") && TestSupport.TopPage() == page));
         }
 
         [Fact]
@@ -203,17 +179,17 @@ namespace LipPlayer.Tests
             var content = Repositories.Contents.GetAsync("102/C2001").Result;
             var page = new RegisterQRModalPage(content);
             var modal = new ModalNavigationPage<RegisterQRModalResult>(page);
-            TestSupport.Run(() => top().Navigation.PushModalAsync(modal));
+            TestSupport.Run(() => TestSupport.TopPage().Navigation.PushModalAsync(modal));
             var context = (RegisterQRModalPage.Context)page.BindingContext;
 
             context.Serial = "NOT-KNOWN-1";
             context.ExecuteCommand.Execute(null);
-            var help = popup<RegisterationErrorHelpDialog>();
+            var help = TestSupport.Popup<RegisterationErrorHelpDialog>();
             Assert.False(modal.ToTask().IsCompleted);
             TestSupport.Run(() => help.Close(ModalDialogResult.Closed));
             TestSupport.Run(() => Task.Delay(100));
 
-            server.RegisterSerial("C2001", "SERIAL-2001");
+            server.Api.RegisterSerial("C2001", "SERIAL-2001");
             context.Serial = "SERIAL-2001";
             context.ExecuteCommand.Execute(null);
             Assert.Equal(RegisterQRModalResult.Completed, TestSupport.Run(() => modal.ToTask()));

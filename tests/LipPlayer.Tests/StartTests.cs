@@ -1,14 +1,7 @@
 using System;
-using System.IO;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
-using Lip.Player.Droid;
 using Lip.Player.Model;
 using Lip.Player.Views.Pages;
 using Lip.Player.Views.Pages.Root;
-using LipApiServer;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xunit;
@@ -21,66 +14,35 @@ namespace LipPlayer.Tests
     /// </summary>
     public class StartTests : IDisposable
     {
-        readonly ApiServer server;
-        readonly string oldApiUrl = Environment.GetEnvironmentVariable("LIP_API_URL");
-        readonly string oldShopUrl = Environment.GetEnvironmentVariable("LIP_SHOP_URL");
-
-        static string seedPath([CallerFilePath] string here = null)
-            => Path.Combine(Path.GetDirectoryName(here), "..", "..", "stubs", "ApiServer", "seed.json");
+        readonly TestServer server = new TestServer();
 
         public StartTests()
         {
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LIP_DATA_DIR")))
-                Environment.SetEnvironmentVariable("LIP_DATA_DIR", Path.Combine(Path.GetTempPath(), "lip-start-tests-" + Guid.NewGuid().ToString("N")));
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server = new ApiServer(port, seedPath()).Start();
-            Environment.SetEnvironmentVariable("LIP_API_URL", server.BaseUrl);
-            Environment.SetEnvironmentVariable("LIP_SHOP_URL", server.BaseUrl);
+            TestSupport.Run(TestSupport.ResetAccount);
         }
 
         public void Dispose()
         {
+            TestSupport.StopApp();
             server.Dispose();
-            Environment.SetEnvironmentVariable("LIP_API_URL", oldApiUrl);
-            Environment.SetEnvironmentVariable("LIP_SHOP_URL", oldShopUrl);
-        }
-
-        static MainActivity start()
-        {
-            var activity = new MainActivity();
-            activity.PerformCreate(null);
-            activity.PerformStart();
-            activity.PerformResume();
-            return activity;
-        }
-
-        static Page top()
-        {
-            var page = Application.Current?.MainPage;
-            while (page is IPageContainer<Page> container && container.CurrentPage != null)
-                page = container.CurrentPage;
-            return page;
         }
 
         [Fact]
         public void StartReachesTheEventsPageWithTheServersEventsStored()
         {
-            start();
-            Assert.IsType<SplashPage>(top());
-            Assert.True(TestSupport.RunUntil(() => top() is RootEventsPage));
+            TestSupport.StartApp();
+            Assert.IsType<SplashPage>(TestSupport.TopPage());
+            Assert.True(TestSupport.RunUntil(() => TestSupport.TopPage() is RootEventsPage));
 
             var stored = Repositories.Events.GetKeysAsync().Result;
             Assert.NotEmpty(stored);
-            Assert.Equal(top(), ((NavigationPage)Application.Current.MainPage).RootPage);
+            Assert.Equal(TestSupport.TopPage(), ((NavigationPage)Application.Current.MainPage).RootPage);
         }
 
         [Fact]
         public void TheAppsImplicitStylesAndItsXamlResourcesBothHold()
         {
-            start();
+            TestSupport.StartApp();
             var grid = new Grid();
             new ContentPage { Content = grid, Parent = Application.Current };
             Assert.Equal(0, grid.RowSpacing);
@@ -90,8 +52,8 @@ namespace LipPlayer.Tests
         [Fact]
         public void AnOutdatedVersionShowsTheUpdateAlertOpensTheStoreAndCloses()
         {
-            server.MinimumVersion = "999";
-            server.StoreUrl = "http://127.0.0.1/store";
+            server.Api.MinimumVersion = "999";
+            server.Api.StoreUrl = "http://127.0.0.1/store";
             var alerts = new System.Collections.Generic.List<string>();
             var subscriber = new object();
             MessagingCenter.Subscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName, (sender, alert) =>
@@ -101,10 +63,10 @@ namespace LipPlayer.Tests
             });
             try
             {
-                var activity = start();
+                var activity = TestSupport.StartApp();
                 Assert.True(TestSupport.RunUntil(() => activity.IsFinishing));
                 Assert.Single(alerts);
-                Assert.Contains(new Uri(server.StoreUrl), Forms.OpenedUris);
+                Assert.Contains(new Uri(server.Api.StoreUrl), Forms.OpenedUris);
             }
             finally
             {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Akavache;
 using Akavache.Sqlite3;
-using Lip.Player;
 using Lip.Player.Model;
 using Lip.Player.Model.Core;
 using Lip.Player.Util;
@@ -14,25 +13,13 @@ namespace LipPlayer.Tests
 {
     public class StorageTests
     {
-        static readonly string dataDir = Path.Combine(Path.GetTempPath(), "lip-storage-tests-" + Guid.NewGuid().ToString("N"));
-
-        static StorageTests()
-        {
-            // The databases go to a temp folder unless the run already chose one.
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LIP_DATA_DIR")))
-            {
-                Environment.SetEnvironmentVariable("LIP_DATA_DIR", dataDir);
-            }
-            App.Init();
-        }
-
         static MsgPackKeiedDataRepository<CheckinAreaData> areaRepository(string dbFile)
             => new MsgPackKeiedDataRepository<CheckinAreaData>("checkin_area", new SQLitePersistentBlobCache(dbFile, BlobCache.TaskpoolScheduler));
 
         static string newDbFile()
         {
-            Directory.CreateDirectory(dataDir);
-            return Path.Combine(dataDir, Guid.NewGuid().ToString("N") + ".db");
+            Directory.CreateDirectory(TestSupport.DataDir);
+            return Path.Combine(TestSupport.DataDir, Guid.NewGuid().ToString("N") + ".db");
         }
 
         static CheckinAreaData area(long eventID, long groupID) => new CheckinAreaData

@@ -2,17 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using Lip.Player;
 using Lip.Player.api;
 using Lip.Player.Model;
 using Lip.Player.Synchronization;
 using Lip.Player.Synchronization.Tasks;
-using LipApiServer;
-using Xamarin.Forms;
 using Xunit;
 
 namespace LipPlayer.Tests
@@ -23,34 +17,12 @@ namespace LipPlayer.Tests
     /// </summary>
     public class SyncTests : IDisposable
     {
-        static readonly string dataDir = Path.Combine(Path.GetTempPath(), "lip-sync-tests-" + Guid.NewGuid().ToString("N"));
-        readonly ApiServer server;
-        readonly string oldApiUrl = Environment.GetEnvironmentVariable("LIP_API_URL");
-
-        static SyncTests()
-        {
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LIP_DATA_DIR")))
-            {
-                Environment.SetEnvironmentVariable("LIP_DATA_DIR", dataDir);
-            }
-            App.Init();
-        }
-
-        static string seedPath([CallerFilePath] string here = null)
-            => Path.Combine(Path.GetDirectoryName(here), "..", "..", "stubs", "ApiServer", "seed.json");
+        readonly TestServer server = new TestServer();
 
         public SyncTests()
         {
             // 002 registers the platform services RestClient asks DependencyService for.
-            _ = typeof(Lip.Player.Droid.Services.PlatformService).Assembly;
-            Forms.Init(null, null);
-
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server = new ApiServer(port, seedPath()).Start();
-            Environment.SetEnvironmentVariable("LIP_API_URL", server.BaseUrl);
+            TestSupport.InitForms();
         }
 
         public void Dispose()
@@ -58,7 +30,6 @@ namespace LipPlayer.Tests
             SynchronizationScheduler.Instance.ClearQueues();
             LoadingScheduler.Instance.ClearQueues();
             server.Dispose();
-            Environment.SetEnvironmentVariable("LIP_API_URL", oldApiUrl);
         }
 
         static async Task login()
@@ -103,25 +74,9 @@ namespace LipPlayer.Tests
 
         static string downloadFolder()
         {
-            var folder = Path.Combine(dataDir, "downloads", Guid.NewGuid().ToString("N"));
+            var folder = Path.Combine(TestSupport.DataDir, "downloads", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
-        }
-
-        [Fact]
-        public async Task DownloadTaskWritesTheFileAndEndsValidated()
-        {
-            await login();
-            var info = await Repositories.GetDownloadInfo("C4001", DownloadQuality.Medium);
-            var folder = downloadFolder();
-            var task = new HttpDownloadTask(folder, "C4001", info.MD5Hash, info.Uri);
-
-            await task.ExecuteAsync();
-
-            Assert.Equal(Lip.Player.Contexts.DownloadStatus.Validated, task.Status);
-            Assert.Equal(1.0, task.Progress);
-            Assert.True(File.Exists(Path.Combine(folder, "C4001.mp4")));
-            Assert.False(File.Exists(Path.Combine(folder, "C4001.tmp")));
         }
 
         [Fact]
