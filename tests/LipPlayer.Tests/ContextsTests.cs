@@ -130,11 +130,11 @@ namespace LipPlayer.Tests
             await login();
             Assert.Empty(await Repositories.Messages.GetValuesAsync());
 
-            PushNotificationContext.Instance.ReceivedNotification(new Dictionary<string, string>
+            new Lip.Player.Droid.Services.PushMessagingService().OnMessageReceived(new Firebase.Messaging.RemoteMessage(new Dictionary<string, string>
             {
                 ["NotificationType"] = "2",
                 ["Update"] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
-            });
+            }));
             await until(() => PopupContext.Instance.HasUnreadMessages);
 
             Assert.True(PopupContext.Instance.HasUnreadMessages);
