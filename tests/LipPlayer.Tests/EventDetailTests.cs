@@ -12,6 +12,7 @@ using Lip.Player.Views.Modals;
 using Lip.Player.Views.Pages;
 using Lip.Player.Views.Pages.Root;
 using Plugin.InputKit.Shared.Controls;
+using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using AlertArguments = Xamarin.Forms.Internals.AlertArguments;
 using Xunit;
@@ -77,21 +78,17 @@ namespace LipPlayer.Tests
         static EventDetailContentCell.Context row(EventDetailPage page, string contentID)
             => ((EventDetailPage.Context)page.BindingContext).Contents?.FirstOrDefault(c => c.ContentData.ContentID == contentID);
 
-        /// <summary>Taps the cell's button in the given column (0 play, 2 action, 3 details).</summary>
+        /// <summary>Taps the cell's button in the given column (0 play, 2 action, 3 details) once the row shows.</summary>
         static void tap(EventDetailPage page, string contentID, int column)
+            => Assert.True(TestSupport.RunUntil(() => tapped(page, contentID, column)));
+
+        static bool tapped(EventDetailPage page, string contentID, int column)
         {
-            EventDetailContentCell cell = null;
-            Assert.True(TestSupport.RunUntil(() => (cell = descendants(page).OfType<EventDetailContentCell>()
-                .FirstOrDefault(c => c.BindingContext == row(page, contentID))) != null));
-            var button = descendants(cell).OfType<Button>().Single(b => Grid.GetColumn(b) == column);
-            var bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-            var nav = ((EventDetailPage.Context)page.BindingContext).NavExec;
-            var sw = System.Diagnostics.Stopwatch.StartNew();
-            var wasBusy = (bool)typeof(Lip.Player.Util.NavigationCommandFacroy).GetField("isBusy", bf).GetValue(nav);
-            if (wasBusy) TestSupport.RunUntil(() => !(bool)typeof(Lip.Player.Util.NavigationCommandFacroy).GetField("isBusy", bf).GetValue(nav));
-            System.Console.WriteLine($"DBGBUSY {wasBusy} for {sw.ElapsedMilliseconds} ms; popups={string.Join(",", Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack)}");
-            System.Console.WriteLine($"DBGTAP col={column} wired={typeof(EventDetailContentCell).GetField("DetailsClicked", bf).GetValue(cell) != null} busy={typeof(Lip.Player.Util.NavigationCommandFacroy).GetField("isBusy", bf).GetValue(nav)} parent={cell.Parent?.GetType().Name}");
-            ((IButtonController)button).SendClicked();
+            var cell = descendants(page).OfType<EventDetailContentCell>().FirstOrDefault(c => c.BindingContext == row(page, contentID));
+            if (cell == null)
+                return false;
+            ((IButtonController)descendants(cell).OfType<Button>().Single(b => Grid.GetColumn(b) == column)).SendClicked();
+            return true;
         }
 
         [Fact]
@@ -116,13 +113,7 @@ namespace LipPlayer.Tests
                 destination.FindByName<RadioButtonGroupView>("ratioGroup").SelectedIndex = 1;
                 ((DownloadDestinationDialog.Context)destination.BindingContext).ExecuteCommand.Execute(null);
                 var notify = TestSupport.Popup<DownloadIconNotifyDialog>();
-                // The closed dialog's result reaches the download's command through the queue; the
-                // yield lets that command end first, as a tap while it runs is ignored.
-                TestSupport.Run(async () =>
-                {
-                    await notify.Close(ModalDialogResult.Closed);
-                    await Task.Yield();
-                });
+                TestSupport.Run(() => notify.Close(ModalDialogResult.Closed));
 
                 Assert.True(TestSupport.RunUntil(() => row(page, "C1002")?.ContentStatus == ContentStatus.Downloaded));
                 var file = Path.Combine(FileService.ExternalContentDestPath, Repositories.UserID.ToString(), "C1002.mp4");
@@ -131,16 +122,14 @@ namespace LipPlayer.Tests
                 Assert.Equal(DownloadDestination.External, Repositories.Setting.Value.DownloadDestination);
                 Assert.Equal(DownloadQuality.Medium, Repositories.Contents.GetAsync("101/C1002").Result.SelectedDownloadQuality);
 
-                tap(page, "C1002", 3);
+                // The page ignores a tap while one of its commands still runs: tap until the dialog shows.
                 ContentDetailDialog details = null;
-                if (!TestSupport.RunUntil(() => (details = Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.LastOrDefault() as ContentDetailDialog) != null))
+                Assert.True(TestSupport.RunUntil(() =>
                 {
-                    var cells = descendants(page).OfType<EventDetailContentCell>().ToList();
-                    System.Console.WriteLine($"DBG cells={cells.Count} match={cells.Count(c => c.BindingContext == row(page, "C1002"))} status={row(page, "C1002")?.ContentStatus} top={TestSupport.TopPage()} alerts={string.Join("|", alerts)}");
-                    tap(page, "C1002", 3);
-                    System.Console.WriteLine("DBG retap popup=" + TestSupport.RunUntil(() => Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.LastOrDefault() is ContentDetailDialog));
-                    Assert.Fail("DBG");
-                }
+                    if ((details = PopupNavigation.Instance.PopupStack.LastOrDefault() as ContentDetailDialog) == null)
+                        tapped(page, "C1002", 3);
+                    return details != null;
+                }));
                 var delete = descendants(details).OfType<Button>().Single(b => b.Parent is Grid g && g.StyleClass?.Contains("deleteButton") == true);
                 ((IButtonController)delete).SendClicked();
 

@@ -193,7 +193,7 @@ namespace LipPlayer.Tests
         }
 
         /// <summary>Ends once the sync tasks queued so far at the priority and above have run.</summary>
-        public static Task QueuedSync(QueuePriority priority = QueuePriority.Low)
+        public static Task QueuedSync(QueuePriority priority)
         {
             var marker = new Marker();
             SynchronizationTaskUtil.Enqueue(marker, priority);
@@ -203,7 +203,7 @@ namespace LipPlayer.Tests
         /// <summary>Waits on the main-thread queue until the sync tasks queued so far have run.</summary>
         public static void WaitForQueuedSync()
         {
-            var done = QueuedSync();
+            var done = QueuedSync(QueuePriority.Low);
             Assert.True(RunUntil(() => done.IsCompleted));
         }
     }
