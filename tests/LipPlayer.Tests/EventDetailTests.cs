@@ -4,8 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Lip.Player.api;
+using Lip.Player.Contexts;
 using Lip.Player.Model;
-using Lip.Player.Synchronization.Tasks;
 using Lip.Player.Views.Components;
 using Lip.Player.Views.Dialogs;
 using Lip.Player.Views.Modals;
@@ -161,15 +161,52 @@ namespace LipPlayer.Tests
         }
 
         [Fact]
+        public void AMultiAngleDownloadFetchesEveryAngleIntoTheAppsFilesAndStaysDownloadedAfterARescan()
+        {
+            startLoggedIn(s =>
+            {
+                s.DownloadDestination = DownloadDestination.Internal;
+                s.PreventAirDownload = false;
+            });
+            var folder = Path.Combine(FileService.InternalContentDestPath, Repositories.UserID.ToString());
+            try
+            {
+                var page = openEvent(101);
+                Assert.True(TestSupport.RunUntil(() => row(page, "C1001")?.ContentStatus == ContentStatus.CanDownload));
+
+                tap(page, "C1001", 2);
+                ((DownloadQualityDialog.Context)TestSupport.Popup<DownloadQualityDialog>().BindingContext).ExecuteCommand.Execute(null);
+                var notify = TestSupport.Popup<DownloadIconNotifyDialog>();
+                TestSupport.Run(() => notify.Close(ModalDialogResult.Closed));
+                Assert.True(TestSupport.RunUntil(() => row(page, "C1001")?.ContentStatus == ContentStatus.Downloaded));
+
+                Assert.StartsWith(AndroidEnvironment.DataDirectory.AbsolutePath, folder);
+                Assert.Equal(new[] { "C1001.mp4", "C1001A2.mp4" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
+
+                // A delete rescans the folders the same way.
+                TestSupport.Run(() => DownloadContext.Instance.Initilize());
+                Assert.NotNull(DownloadContext.Instance.Fetch(row(page, "C1001").ContentData));
+                Assert.True(TestSupport.RunUntil(() => row(page, "C1001").ContentStatus == ContentStatus.Downloaded));
+            }
+            finally
+            {
+                // Other tests download C1001 too; a downloaded file would be reused.
+                Directory.Delete(folder, true);
+                TestSupport.Run(() => DownloadContext.Instance.Initilize());
+            }
+        }
+
+        [Fact]
         public void ASerialTheServerDoesNotKnowIsRefusedAndOneItRegisteredIsAccepted()
         {
             startLoggedIn(s => { });
-            TestSupport.Run(() => ContentsSyncTask.ForceSync(102));
-            var content = Repositories.Contents.GetAsync("102/C2001").Result;
-            var page = new RegisterQRModalPage(content);
-            var modal = new ModalNavigationPage<RegisterQRModalResult>(page);
-            TestSupport.Run(() => TestSupport.TopPage().Navigation.PushModalAsync(modal));
-            var context = (RegisterQRModalPage.Context)page.BindingContext;
+            var page = openEvent(201);
+            Assert.True(TestSupport.RunUntil(() => row(page, "C3002")?.ContentStatus == ContentStatus.CanRegisterQR));
+            ModalNavigationPage<RegisterQRModalResult> modal = null;
+            Application.Current.ModalPushed += (s, e) => modal = modal ?? e.Modal as ModalNavigationPage<RegisterQRModalResult>;
+            tap(page, "C3002", 2);
+            Assert.True(TestSupport.RunUntil(() => modal?.CurrentPage is RegisterQRModalPage));
+            var context = (RegisterQRModalPage.Context)modal.CurrentPage.BindingContext;
 
             context.Serial = "NOT-KNOWN-1";
             context.ExecuteCommand.Execute(null);
@@ -178,10 +215,11 @@ namespace LipPlayer.Tests
             TestSupport.Run(() => help.Close(ModalDialogResult.Closed));
             TestSupport.Run(() => Task.Delay(100));
 
-            server.Api.RegisterSerial("C2001", "SERIAL-2001");
-            context.Serial = "SERIAL-2001";
+            server.Api.RegisterSerial("C3002", "SERIAL-3002");
+            context.Serial = "SERIAL-3002";
             context.ExecuteCommand.Execute(null);
             Assert.Equal(RegisterQRModalResult.Completed, TestSupport.Run(() => modal.ToTask()));
+            Assert.True(TestSupport.RunUntil(() => row(page, "C3002")?.ContentStatus == ContentStatus.CanDownload));
         }
     }
 }

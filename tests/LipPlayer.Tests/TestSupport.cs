@@ -36,6 +36,8 @@ namespace LipPlayer.Tests
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LIP_DATA_DIR")))
                 Environment.SetEnvironmentVariable("LIP_DATA_DIR", Path.Combine(Path.GetTempPath(), "lip-tests-" + Guid.NewGuid().ToString("N")));
+            // The phone's data partition, which holds the app's own files folder, belongs to this run too.
+            Android.OS.Environment.DataDirectory = new Java.IO.File(Path.Combine(DataDir, "android-data"));
             Lip.Player.App.Init();
         }
 

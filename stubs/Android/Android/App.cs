@@ -104,6 +104,11 @@ namespace Android.App
 
 		public void PerformCreate (Bundle savedInstanceState)
 		{
+			// As on a phone, the app's own files folder exists before the app runs; the app finds it
+			// as the documents folder (SpecialFolder.MyDocuments), which .NET here reads from XDG_DOCUMENTS_DIR.
+			var files = System.IO.Path.Combine (Android.OS.Environment.DataDirectory.AbsolutePath, "data", PackageName, "files");
+			System.IO.Directory.CreateDirectory (files);
+			System.Environment.SetEnvironmentVariable ("XDG_DOCUMENTS_DIR", files);
 			OnCreate (savedInstanceState);
 			Application.Instance.Dispatch (c => c.OnActivityCreated (this, savedInstanceState));
 		}
