@@ -83,12 +83,13 @@ namespace Lip.Player.Views.PopupNotifications
             new Animation(v =>
             {
                 popupBindingContext.ShowRatio = v;
-            }, popupBindingContext.ShowRatio, 0, ShowAnimationEasing, () =>
+            }, popupBindingContext.ShowRatio, 0, ShowAnimationEasing).Commit(this, "popupNotification", length: HideAnimationLength, finished: (v, cancelled) =>
             {
-                // Detaches only after the fade completes, then runs the callback.
+                // Detaches once the fade ends or is replaced, then runs the callback. (Forms runs
+                // an Animation's own finished action only for child animations, never the root.)
                 Parent = null;
                 hiddenCallback?.Invoke();
-            }).Commit(this, "popupNotification", length: HideAnimationLength);
+            });
             return this;
         }
     }
