@@ -6,6 +6,8 @@ using Lip.Player.Synchronization.Tasks;
 using Lip.Player.Views.Modals;
 using Lip.Player.Views.Pages;
 using Lip.Player.Views.Pages.Root;
+using Lip.Player.Views.PopupNotifications;
+using Plugin.Connectivity;
 using Xamarin.Forms;
 using Xunit;
 
@@ -106,6 +108,29 @@ namespace LipPlayer.Tests
             Assert.True(TestSupport.RunUntil(() => Repositories.Setting.Value.EnableSound != before));
             TestSupport.Run(() => Repositories.Setting.Refresh());
             Assert.Equal(!before, Repositories.Setting.Value.EnableSound);
+        }
+
+        [Fact]
+        public void APageOpenedOfflineReleasesItsOfflinePopupAndShowsTheAccessingPopupOnceOnline()
+        {
+            var events = start();
+            TestSupport.WaitForQueuedSync();
+            CrossConnectivity.Current.IsConnected = false;
+            Grid grid;
+            try
+            {
+                grid = (Grid)TestSupport.TapTab<RootFeedsPage>(events, "feedsTab").Content;
+                OfflinePopup offline = null;
+                Assert.True(TestSupport.RunUntil(() => (offline = grid.Children.OfType<OfflinePopup>().FirstOrDefault()) != null));
+                // Hidden after 3 s; the fade's end detaches it.
+                Assert.True(TestSupport.RunUntil(() => offline.Parent == null));
+            }
+            finally
+            {
+                CrossConnectivity.Current.IsConnected = true;
+            }
+            Device.BeginInvokeOnMainThread(() => FeedsSyncTask.ForceSync());
+            Assert.True(TestSupport.RunUntil(() => grid.Children.OfType<AccessingPopup>().Any()));
         }
     }
 }
