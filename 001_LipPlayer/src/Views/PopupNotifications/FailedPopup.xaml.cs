@@ -62,12 +62,13 @@ namespace Lip.Player.Views.PopupNotifications
             // Starts from the current TranslationY, so a tap during the show reverses from where
             // the popup is. It uses the same animation name as Show, so the running show animation
             // is replaced.
-            var animation = new Animation(v => TranslationY = v, TranslationY, context.DisplayHeight, ShowAnimationEasing, () =>
+            // Forms runs only a child animation's own finished action, so the detach goes to Commit.
+            var animation = new Animation(v => TranslationY = v, TranslationY, context.DisplayHeight, ShowAnimationEasing);
+            animation.Commit(this, "popupNotification", 16, HideAnimationLength, finished: (v, cancelled) =>
             {
                 Parent = null;
                 hiddenCallback?.Invoke();
             });
-            animation.Commit(this, "popupNotification", 16, HideAnimationLength);
             return this;
         }
 
