@@ -8,6 +8,7 @@ using Lip.Player.Contexts;
 using Lip.Player.Model;
 using Lip.Player.Synchronization;
 using Lip.Player.Synchronization.Tasks;
+using Lip.Player.Util;
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
 using Xunit;
@@ -104,6 +105,25 @@ namespace LipPlayer.Tests
             Assert.Empty(await Repositories.Messages.GetValuesAsync());
             Assert.Null(await Repositories.MyEvents.GetAsync());
             Assert.False(PopupContext.Instance.HasUnreadMessages);
+        }
+
+        [Fact]
+        public async Task ALogFileLeftFromYesterdayIsUploadedByTheSyncTheAutoLoginQueuesAndRemoved()
+        {
+            await login();
+            var file = Path.Combine(LogExtensions.LogDirectory, $"{DateTime.Now.AddDays(-1):yyyyMMdd}.log");
+            Directory.CreateDirectory(LogExtensions.LogDirectory);
+            File.WriteAllText(file, "yesterday's error");
+            // A fix away from every area, so the location lookups before the upload do not wait
+            // out their timeout.
+            CrossGeolocator.Current.Position = new Position(0, 0);
+
+            // The start's automatic login queues the periodic sync tasks.
+            Assert.True(await InitializationContext.AutoLogin());
+            await TestSupport.QueuedSync(QueuePriority.Medium).WaitAsync(TestSupport.Timeout);
+
+            Assert.Contains("yesterday's error", server.Api.UploadedLogs);
+            Assert.False(File.Exists(file));
         }
 
         [Fact]

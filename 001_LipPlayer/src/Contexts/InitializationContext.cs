@@ -96,6 +96,7 @@ namespace Lip.Player.Contexts
             SynchronizationTaskUtil.Enqueue(UploadReadFeedsSyncTask.Create(), QueuePriority.Medium);
             SynchronizationTaskUtil.Enqueue(UploadReadMessagesSyncTask.Create(), QueuePriority.Medium);
             SynchronizationTaskUtil.Enqueue(GeoLocationSyncTask.Create(), QueuePriority.Medium);
+            SynchronizationTaskUtil.Enqueue(UploadLogsTask.Create(), QueuePriority.Medium);
 
             return true;
         }
