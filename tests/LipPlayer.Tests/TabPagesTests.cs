@@ -38,6 +38,20 @@ namespace LipPlayer.Tests
             return TestSupport.WaitFor<RootEventsPage>();
         }
 
+        /// <summary>Starts the program with a stored login and waits for the events tab.</summary>
+        static RootEventsPage startLoggedIn()
+        {
+            TestSupport.Run(async () =>
+            {
+                var res = await Login.RequestAsync(new Login.Request { UserName = "taro@example.com", Password = "Passw0rd1" });
+                await Repositories.Credential.StoreAsync(new CredentialData { UserID = res.Content.UserID, Identify = res.Content.Identify });
+            });
+            // A stored login: the start asks to agree to the updated licence first.
+            TestSupport.StartApp();
+            TestSupport.AgreeToLicence();
+            return TestSupport.WaitFor<RootEventsPage>();
+        }
+
         [Fact]
         public void TabsLeadToTheirRootPagesAndTheEventsTabShowsTheStoredEvents()
         {
@@ -60,15 +74,7 @@ namespace LipPlayer.Tests
         [Fact]
         public void OpeningAFeedMarksItReadShowsItsImagesAndTheUploadReportsIt()
         {
-            TestSupport.Run(async () =>
-            {
-                var res = await Login.RequestAsync(new Login.Request { UserName = "taro@example.com", Password = "Passw0rd1" });
-                await Repositories.Credential.StoreAsync(new CredentialData { UserID = res.Content.UserID, Identify = res.Content.Identify });
-            });
-            // A stored login: the start asks to agree to the updated licence first.
-            TestSupport.StartApp();
-            TestSupport.AgreeToLicence();
-            var feeds = TestSupport.TapTab<RootFeedsPage>(TestSupport.WaitFor<RootEventsPage>(), "feedsTab");
+            var feeds = TestSupport.TapTab<RootFeedsPage>(startLoggedIn(), "feedsTab");
             var shown = (RootFeedsPage.Context)feeds.BindingContext;
             Assert.True(TestSupport.RunUntil(() => shown.Feeds?.Count == 2));
             // Newest first.
