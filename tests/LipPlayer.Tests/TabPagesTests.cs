@@ -101,6 +101,27 @@ namespace LipPlayer.Tests
         }
 
         [Fact]
+        public void AChannelAddedWhileTheAddChannelModalIsOpenIsListedOnMyPageAfterItCloses()
+        {
+            var mypage = TestSupport.TapTab<RootMyeventsPage>(startLoggedIn(), "mypageTab");
+            var shown = (RootMyeventsPage.Context)mypage.BindingContext;
+            // The page's own channel sync has run, so its span holds off another.
+            TestSupport.WaitForQueuedSync();
+            Assert.True(TestSupport.RunUntil(() => shown.Channels?.Count == 2));
+
+            Device.BeginInvokeOnMainThread(() => shown.AddChannelCommand.Execute(null));
+            var modal = TestSupport.WaitFor<Lip.Player.Views.Modals.Channels.AddChannelPage>();
+            // What the channel's web page does on the server: channel 3 joins the user's list.
+            TestSupport.Run(() => SetMyChannels.RequestAsync(new[] { 2L, 1L, 3L }.Select((id, i) => new SetMyChannels.Channel { ChannelID = id, Order = i + 1 }).ToList()));
+            Device.BeginInvokeOnMainThread(() => modal.Close(ModalResult.Closed));
+
+            Assert.True(TestSupport.RunUntil(() => shown.Channels.Any(c => c.Name == "Indie Stage")));
+            // The contents syncs queued for the new channel's events end here, not against the
+            // next test's server (an identity it does not know sets the logout flag).
+            TestSupport.WaitForQueuedSync();
+        }
+
+        [Fact]
         public void ASwitchToggledOnTheSettingsPageIsStored()
         {
             var settings = TestSupport.TapTab<RootSettingsPage>(start(), "settingsTab");

@@ -58,9 +58,16 @@ namespace Lip.Player.Views.Pages.Root
 				await update();
 				requestSync();
 			});
-			// The edit and search modals change the user's lists, so they are read again after.
+			// The edit modal changes the stored lists, so they are read again after. The search
+			// modal's channel web page adds to the list on the server, so the list and its channels
+			// are fetched at once.
 			context.EditCommand = navExec.CreateModal(() => new MypageEditNavigationPage(), r => reload());
-			context.AddChannelCommand = navExec.CreateModal(() => new AddChannelNavigationPage(), r => reload());
+			context.AddChannelCommand = navExec.CreateModal(() => new AddChannelNavigationPage(), r =>
+			{
+				reload();
+				SynchronizationTaskUtil.Enqueue(new MyChannelsSyncTask() { SyncSpan = TimeSpan.Zero }, QueuePriority.High);
+				SynchronizationTaskUtil.Enqueue(EventsSyncTask.Create(TimeSpan.Zero), QueuePriority.High);
+			});
 
 			InitializeComponent();
 
