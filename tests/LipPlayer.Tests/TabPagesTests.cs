@@ -40,6 +40,20 @@ namespace LipPlayer.Tests
             return TestSupport.WaitFor<RootEventsPage>();
         }
 
+        /// <summary>Starts the program with a stored login and waits for the events tab.</summary>
+        static RootEventsPage startLoggedIn()
+        {
+            TestSupport.Run(async () =>
+            {
+                var res = await Login.RequestAsync(new Login.Request { UserName = "taro@example.com", Password = "Passw0rd1" });
+                await Repositories.Credential.StoreAsync(new CredentialData { UserID = res.Content.UserID, Identify = res.Content.Identify });
+            });
+            // A stored login: the start asks to agree to the updated licence first.
+            TestSupport.StartApp();
+            TestSupport.AgreeToLicence();
+            return TestSupport.WaitFor<RootEventsPage>();
+        }
+
         [Fact]
         public void TabsLeadToTheirRootPagesAndTheEventsTabShowsTheStoredEvents()
         {
@@ -62,15 +76,7 @@ namespace LipPlayer.Tests
         [Fact]
         public void OpeningAFeedMarksItReadShowsItsImagesAndTheUploadReportsIt()
         {
-            TestSupport.Run(async () =>
-            {
-                var res = await Login.RequestAsync(new Login.Request { UserName = "taro@example.com", Password = "Passw0rd1" });
-                await Repositories.Credential.StoreAsync(new CredentialData { UserID = res.Content.UserID, Identify = res.Content.Identify });
-            });
-            // A stored login: the start asks to agree to the updated licence first.
-            TestSupport.StartApp();
-            TestSupport.AgreeToLicence();
-            var feeds = TestSupport.TapTab<RootFeedsPage>(TestSupport.WaitFor<RootEventsPage>(), "feedsTab");
+            var feeds = TestSupport.TapTab<RootFeedsPage>(startLoggedIn(), "feedsTab");
             var shown = (RootFeedsPage.Context)feeds.BindingContext;
             Assert.True(TestSupport.RunUntil(() => shown.Feeds?.Count == 2));
             // Newest first.
@@ -94,6 +100,27 @@ namespace LipPlayer.Tests
             });
             Assert.Equal("true", onServer.Alreadyread);
             Assert.False(TestSupport.Run(() => Repositories.Feeds.GetAsync("2")).IsLocal);
+        }
+
+        [Fact]
+        public void AChannelAddedWhileTheAddChannelModalIsOpenIsListedOnMyPageAfterItCloses()
+        {
+            var mypage = TestSupport.TapTab<RootMyeventsPage>(startLoggedIn(), "mypageTab");
+            var shown = (RootMyeventsPage.Context)mypage.BindingContext;
+            // The page's own channel sync has run, so its span holds off another.
+            TestSupport.WaitForQueuedSync();
+            Assert.True(TestSupport.RunUntil(() => shown.Channels?.Count == 2));
+
+            Device.BeginInvokeOnMainThread(() => shown.AddChannelCommand.Execute(null));
+            var modal = TestSupport.WaitFor<Lip.Player.Views.Modals.Channels.AddChannelPage>();
+            // What the channel's web page does on the server: channel 3 joins the user's list.
+            TestSupport.Run(() => SetMyChannels.RequestAsync(new[] { 2L, 1L, 3L }.Select((id, i) => new SetMyChannels.Channel { ChannelID = id, Order = i + 1 }).ToList()));
+            Device.BeginInvokeOnMainThread(() => modal.Close(ModalResult.Closed));
+
+            Assert.True(TestSupport.RunUntil(() => shown.Channels.Any(c => c.Name == "Indie Stage")));
+            // The contents syncs queued for the new channel's events end here, not against the
+            // next test's server (an identity it does not know sets the logout flag).
+            TestSupport.WaitForQueuedSync();
         }
 
         [Fact]
