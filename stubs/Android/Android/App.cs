@@ -106,7 +106,7 @@ namespace Android.App
 		{
 			// As on a phone, the app's own files folder exists before the app runs; the app finds it
 			// as the documents folder (SpecialFolder.MyDocuments), which .NET here reads from XDG_DOCUMENTS_DIR.
-			var files = System.IO.Path.Combine (Android.OS.Environment.DataDirectory.AbsolutePath, "data", PackageName, "files");
+			var files = System.IO.Path.Combine (AppDataPath, "files");
 			System.IO.Directory.CreateDirectory (files);
 			System.Environment.SetEnvironmentVariable ("XDG_DOCUMENTS_DIR", files);
 			OnCreate (savedInstanceState);

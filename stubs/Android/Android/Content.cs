@@ -73,10 +73,13 @@ namespace Android.Content
 			}
 		}
 
+		/// <summary>The app's private folder on the data partition (/data/data/PACKAGE on a phone).</summary>
+		internal string AppDataPath => Path.Combine (Android.OS.Environment.DataDirectory.AbsolutePath, "data", PackageName);
+
 		/// <summary>app_NAME under the app's data folder, created if absent.</summary>
 		public virtual Java.IO.File GetDir (string name, FileCreationMode mode)
 		{
-			var path = Path.Combine (Android.OS.Environment.DataDirectory.AbsolutePath, "data", PackageName, "app_" + name);
+			var path = Path.Combine (AppDataPath, "app_" + name);
 			Directory.CreateDirectory (path);
 			return new Java.IO.File (path);
 		}
