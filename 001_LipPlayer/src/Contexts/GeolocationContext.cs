@@ -56,8 +56,9 @@ namespace Lip.Player.Contexts {
 				if (currentLoc.HasValue && Repositories.Setting.Value.EnableCheckinPush) {
 					// Areas already containing the position are skipped; the rest go nearest
 					// first.
-					var areas = AvailableAreas.Where((ca) => !ca.IsInArea(currentLoc.Value))
-						.OrderBy((ca) => ca.GetDistance(currentLoc.Value));
+					var loc = currentLoc.Value;
+					var areas = AvailableAreas.Where((ca) => !ca.IsInArea(loc))
+						.OrderBy((ca) => ca.GetDistance(loc));
 					foreach (var area in areas) {
 						await Repositories.GetOrCreate(area);
 					}
@@ -95,8 +96,9 @@ namespace Lip.Player.Contexts {
 			if (currentLoc.HasValue && AvailableAreas != null && AvailableAreas.Count() > 0) {
 				// Lazily evaluated, so the time check runs each time the result is enumerated, not
 				// only here.
+				var loc = currentLoc.Value;
 				checkableAreas = AvailableAreas.Where((ca) =>
-					ca.AvailableAtNow() && ca.IsInArea(currentLoc.Value));
+					ca.AvailableAtNow() && ca.IsInArea(loc));
 			} else
 				checkableAreas = null;
 		}
