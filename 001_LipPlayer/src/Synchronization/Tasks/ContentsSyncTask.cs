@@ -87,9 +87,10 @@ namespace Lip.Player.Synchronization.Tasks
             if (model != null)
             {
                 var curList = model.Contents ?? new List<string>();
-                // IDs are only added, never taken out, even for contents flagged as deleted;
+                // IDs are added, and those of contents flagged as deleted are taken out;
                 // Distinct stops a repeat pull from adding duplicates.
-                model.Contents = curList.Concat(contents.Select(c => c.ContentID)).Distinct().ToList();
+                var deletedIDs = contents.Where(c => c.delete_flag).Select(c => c.ContentID).ToList();
+                model.Contents = curList.Concat(contents.Where(c => !c.delete_flag).Select(c => c.ContentID)).Except(deletedIDs).Distinct().ToList();
 
                 if (await Repositories.Events.Update(model))
                 {

@@ -101,7 +101,7 @@ namespace Lip.Player.Views.Pages
 			var contents = new List<ContentData>();
 			foreach (var contentID in eventData.Contents ?? new List<string>())
 			{
-				// The event keeps the IDs of deleted contents, which have no record any more.
+				// An event stored before a content was deleted may still name it without a record.
 				var content = await Contents.GetAsync($"{eventID}/{contentID}");
 				if (content == null) continue;
 				content.NeedCheckinContentGroups = eventData.NeedCheckinContentGroups;
