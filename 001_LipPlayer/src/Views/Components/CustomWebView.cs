@@ -64,7 +64,7 @@ namespace Lip.Player.Views.Components
 		{
 			// Title is read from the loaded page before PageNavigated is raised, so its handlers
 			// see the new title.
-			Title = await EvaluateJavaScriptAsync("document.title");
+			try { Title = await EvaluateJavaScriptAsync("document.title"); } catch { }
 			PageNavigated?.Invoke(this, new PageNavigatedEventArgs(uri));
 		}
 	}
