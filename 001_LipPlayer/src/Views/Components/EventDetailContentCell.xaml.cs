@@ -294,7 +294,7 @@ namespace Lip.Player.Views.Components
                             }
                         }
                     }
-                    return string.Join(" ", ContentData.Performers.ToArray());
+                    return ContentData == null ? "" : string.Join(" ", ContentData.Performers.ToArray());
                 }
             }
 
@@ -303,10 +303,10 @@ namespace Lip.Player.Views.Components
             public bool IsVRMovie { get => ContentData?.PlayerType == "VR"; }
             public bool IsRental { get => ContentData?.PurchaseType == "RENTAL"; }
 
-            public bool CanPlayLocal { get => this.ContentData.CanPlay && this.IsDownloadCompleted; }
-            public bool CanPlayStreaming { get => this.ContentData.CanPlay && this.ContentData.CanStreaming; }
-            public bool CanPlayPreview { get => !this.ContentData.CanPlay && this.ContentData.CMPlaying; }
-            public bool IsDownloadPeriod { get => this.ContentData.CheckDownloadPeriod(DateTime.UtcNow); }
+            public bool CanPlayLocal { get => this.ContentData?.CanPlay == true && this.IsDownloadCompleted; }
+            public bool CanPlayStreaming { get => this.ContentData?.CanPlay == true && this.ContentData.CanStreaming; }
+            public bool CanPlayPreview { get => this.ContentData?.CanPlay == false && this.ContentData.CMPlaying; }
+            public bool IsDownloadPeriod { get => this.ContentData?.CheckDownloadPeriod(DateTime.UtcNow) == true; }
 
             /// <summary>
             /// Playable if the file is downloaded, streaming is allowed, or a preview can run. A
