@@ -67,6 +67,10 @@ namespace Lip.Player.Views.Components
         {
             // Views for removed items are dropped before new ones are made, then every item is
             // placed again from the start.
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                refreshCache();
+            }
             foreach (var content in e.OldItems ?? new object[0])
             {
                 removeView(content);
@@ -95,11 +99,11 @@ namespace Lip.Player.Views.Components
         }
 
         /// <summary>
-        /// Each propertyChanged callback calls the CLR setter again; the equality check there
-        /// returns at once, so this cannot loop.
+        /// Each propertyChanged callback recomputes the layout directly, since a binding sets the
+        /// value without going through the CLR setter.
         /// </summary>
         public static readonly BindableProperty CellAspectRatioProperty =
-            BindableProperty.Create(nameof(CellAspectRatio), typeof(double), typeof(FilledGridView), 1.0, BindingMode.OneWay, propertyChanged: (bindable, oldValue, newValue) => ((FilledGridView)bindable).CellAspectRatio = (double)newValue);
+            BindableProperty.Create(nameof(CellAspectRatio), typeof(double), typeof(FilledGridView), 1.0, BindingMode.OneWay, propertyChanged: (bindable, oldValue, newValue) => ((FilledGridView)bindable).computeColumns(((FilledGridView)bindable).Width));
 
         public double CellAspectRatio
         {
@@ -115,7 +119,7 @@ namespace Lip.Player.Views.Components
         }
 
         public static readonly BindableProperty MinCellWidthProperty =
-            BindableProperty.Create(nameof(MinCellWidth), typeof(double), typeof(FilledGridView), 100.0, BindingMode.OneWay, propertyChanged: (bindable, oldValue, newValue) => ((FilledGridView)bindable).MinCellWidth = (double)newValue);
+            BindableProperty.Create(nameof(MinCellWidth), typeof(double), typeof(FilledGridView), 100.0, BindingMode.OneWay, propertyChanged: (bindable, oldValue, newValue) => ((FilledGridView)bindable).computeColumns(((FilledGridView)bindable).Width));
 
         public double MinCellWidth
         {
@@ -131,7 +135,7 @@ namespace Lip.Player.Views.Components
         }
 
         public static readonly BindableProperty MinColumnsProperty =
-            BindableProperty.Create(nameof(MinColumns), typeof(int), typeof(FilledGridView), 3, BindingMode.OneWay, propertyChanged: (bindable, oldValue, newValue) => ((FilledGridView)bindable).MinColumns = (int)newValue);
+            BindableProperty.Create(nameof(MinColumns), typeof(int), typeof(FilledGridView), 3, BindingMode.OneWay, propertyChanged: (bindable, oldValue, newValue) => ((FilledGridView)bindable).computeColumns(((FilledGridView)bindable).Width));
 
         public int MinColumns
         {
@@ -147,7 +151,7 @@ namespace Lip.Player.Views.Components
         }
 
         public static readonly BindableProperty MaxColumnsProperty =
-            BindableProperty.Create(nameof(MaxColumns), typeof(int), typeof(FilledGridView), 8, BindingMode.OneWay, propertyChanged: (bindable, oldValue, newValue) => ((FilledGridView)bindable).MaxColumns = (int)newValue);
+            BindableProperty.Create(nameof(MaxColumns), typeof(int), typeof(FilledGridView), 8, BindingMode.OneWay, propertyChanged: (bindable, oldValue, newValue) => ((FilledGridView)bindable).computeColumns(((FilledGridView)bindable).Width));
 
         public int MaxColumns
         {
@@ -268,6 +272,7 @@ namespace Lip.Player.Views.Components
                 return;
 
             int oldColumns = gridColumns;
+            double oldHeight = cellHeight;
             // Width / MinCellWidth is truncated, then capped by MaxColumns. MinColumns is applied
             // last, so it wins if it exceeds MaxColumns. With width 360, MinCellWidth 100 and
             // limits 3..8, this gives 3 columns of 120. With width 1000 it gives 10, which is
@@ -276,7 +281,8 @@ namespace Lip.Player.Views.Components
             cellWidth = width / gridColumns;
             // With aspect ratio 1.5 and cell width 120, the height is 80.
             cellHeight = cellWidth / CellAspectRatio;
-            // Columns are rebuilt and items rearranged only when the column count changes.
+            // Columns are rebuilt only when the column count changes; items are also rearranged
+            // when the cell height changes.
             if (oldColumns != gridColumns)
             {
                 // if the column grid sizes need to be updated
@@ -288,6 +294,10 @@ namespace Lip.Player.Views.Components
                         Width = new GridLength(1, GridUnitType.Star)
                     });
                 }
+                arrangeItems();
+            }
+            else if (oldHeight != cellHeight)
+            {
                 arrangeItems();
             }
         }
