@@ -152,6 +152,10 @@ namespace Lip.Player.Views.Components
                 propertyChanged: (BindableObject bindable, object oldValue, object newValue) =>
                 {
                     ((GridListView)bindable).CellAspectRatio = (double)newValue;
+                    var glv = (GridListView)bindable;
+                    glv.cellHeight = glv.cellWidth / (double)newValue;
+                    glv.arrangeItems();
+                    glv.updateVisibleRange();
                 });
 
         public double CellAspectRatio
@@ -177,6 +181,7 @@ namespace Lip.Player.Views.Components
                 propertyChanged: (BindableObject bindable, object oldValue, object newValue) =>
                 {
                     ((GridListView)bindable).MinCellWidth = (double)newValue;
+                    ((GridListView)bindable).ComputeColumns();
                 });
 
         public double MinCellWidth
@@ -202,6 +207,7 @@ namespace Lip.Player.Views.Components
                 propertyChanged: (BindableObject bindable, object oldValue, object newValue) =>
                 {
                     ((GridListView)bindable).MinColumns = (int)newValue;
+                    ((GridListView)bindable).ComputeColumns();
                 });
 
         /// <summary>
@@ -231,6 +237,7 @@ namespace Lip.Player.Views.Components
                 propertyChanged: (BindableObject bindable, object oldValue, object newValue) =>
                 {
                     ((GridListView)bindable).MaxColumns = (int)newValue;
+                    ((GridListView)bindable).ComputeColumns();
                 });
 
         public int MaxColumns
@@ -437,7 +444,7 @@ namespace Lip.Player.Views.Components
             var bgc = gridColumns;
             var bcw = cellWidth;
             gridColumns = Math.Max(MinColumns, Math.Min(MaxColumns, (int)(Width / MinCellWidth)));
-            cellWidth = Width / (double)gridColumns;
+            cellWidth = (Width - CellSpacing * (gridColumns - 1)) / (double)gridColumns;
             cellHeight = cellWidth / CellAspectRatio;
             if(bgc != gridColumns || bcw != cellWidth)
             {
@@ -511,7 +518,10 @@ namespace Lip.Player.Views.Components
                 Dictionary<object, View> dicViews = new Dictionary<object, View>();
                 foreach (var e in cells.Where(ci => ci.View != null))
                 {
-                    dicViews[e.Data] = e.View;
+                    if (dicViews.ContainsKey(e.Data))
+                        detachView(e.View);
+                    else
+                        dicViews[e.Data] = e.View;
                 }
 
                 List<CellInfo> ncells = new List<CellInfo>();
@@ -542,14 +552,14 @@ namespace Lip.Player.Views.Components
                     gcds.Add(new ColumnDefinition { Width = new GridLength(cellWidth) });
                 }
                 var grds = new RowDefinitionCollection();
-                // The header row is sized from HeightRequest. It is 0 high when there is no
-                // header, and item rows still start at row 1.
-                grds.Add(new RowDefinition { Height = new GridLength(header?.HeightRequest ?? 0) });
+                // The header row is sized from HeightRequest, or to fit when it is unset. It is 0
+                // high when there is no header, and item rows still start at row 1.
+                grds.Add(new RowDefinition { Height = (header != null && header.HeightRequest < 0) ? GridLength.Auto : new GridLength(header?.HeightRequest ?? 0) });
                 for (int i = 0; i < garranger.Rows; i++)
                 {
                     grds.Add(new RowDefinition { Height = new GridLength(cellHeight) });
                 }
-                grds.Add(new RowDefinition { Height = new GridLength(footer?.HeightRequest ?? 0) });
+                grds.Add(new RowDefinition { Height = (footer != null && footer.HeightRequest < 0) ? GridLength.Auto : new GridLength(footer?.HeightRequest ?? 0) });
                 grid.ColumnDefinitions = gcds;
                 grid.RowDefinitions = grds;
 
