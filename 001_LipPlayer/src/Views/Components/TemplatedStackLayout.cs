@@ -20,6 +20,7 @@ namespace Lip.Player.Views.Components
         /// made from ItemTemplate.
         /// </summary>
         private Queue<View> cachedViews = new Queue<View>();
+        private int arrangeGeneration;
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(
             nameof(ItemsSource),
             typeof(IEnumerable),
@@ -95,6 +96,7 @@ namespace Lip.Player.Views.Components
             {
                 var t = (TemplatedStackLayout)b;
                 t.Orientation = (StackOrientation)nv;
+                t.arrangeItems();
             });
         public StackOrientation Orientation
         {
@@ -146,6 +148,7 @@ namespace Lip.Player.Views.Components
             propertyChanged: (BindableObject bindable, object oldValue, object newValue) =>
             {
                 ((TemplatedStackLayout)bindable).CellSize = (double)newValue;
+                ((TemplatedStackLayout)bindable).arrangeItems();
             });
         public double CellSize
         {
@@ -217,6 +220,7 @@ namespace Lip.Player.Views.Components
         {
             // The view is bound and added on the main thread. arrangeItems returns before any cell
             // is filled.
+            var generation = arrangeGeneration;
             Task.Run(() =>
             {
                 Device.BeginInvokeOnMainThread(async () =>
@@ -227,6 +231,8 @@ namespace Lip.Player.Views.Components
                         // row, every item is at row 0 and has no delay. All delays start together,
                         // so they do not add up.
                         await Task.Delay(row * 100);
+                        if (generation != arrangeGeneration)
+                            return;
                         if (view == null)
                             view = getTemplatedView();
                         view.BindingContext = bindingContext;
@@ -255,6 +261,7 @@ namespace Lip.Player.Views.Components
                         return;
                     // Detach before Clear. Once the children are cleared, their views can no
                     // longer be queued for reuse.
+                    arrangeGeneration++;
                     foreach (var child in layout.Children)
                     {
                         detachView(child);
