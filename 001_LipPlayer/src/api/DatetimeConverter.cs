@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace Lip.Player.api
@@ -13,14 +14,14 @@ namespace Lip.Player.api
             if (value is DateTime)
             {
                 // For example, 2:00 UTC in a UTC+9 zone is written as "... 11:00:00".
-                writer.WriteValue(((DateTime)value).ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss"));
+                writer.WriteValue(((DateTime)value).ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
                 return;
             }
             if (value is DateTime?)
             {
                 if (((DateTime?)value).HasValue)
                 {
-                    writer.WriteValue(((DateTime?)value).Value.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss"));
+                    writer.WriteValue(((DateTime?)value).Value.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
                     return;
                 }
             }
@@ -33,7 +34,7 @@ namespace Lip.Player.api
             // Reading throws if the token is not a string.
             string value = (string)reader.Value;
 
-            if (DateTime.TryParse(value, out DateTime result))
+            if (DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime result))
             {
                 // The parsed text is taken as local time and converted to UTC, the inverse of
                 // WriteJson.
