@@ -56,7 +56,12 @@ namespace Lip.Player.Droid.Views
                     {
                         try
                         {
-                            Control?.EvaluateJavascript(script, new JavascriptCallback(r =>
+                            if (Control == null)
+                            {
+                                reset.Set();
+                                return;
+                            }
+                            Control.EvaluateJavascript(script, new JavascriptCallback(r =>
                             {
                                 response = r;
                                 reset.Set();
@@ -64,6 +69,7 @@ namespace Lip.Player.Droid.Views
                         }
                         catch (Exception)
                         {
+                            reset.Set();
                         }
                     });
                     await Task.Run(() => reset.WaitOne());
