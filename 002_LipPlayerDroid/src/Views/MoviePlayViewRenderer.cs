@@ -35,8 +35,8 @@ namespace Lip.Player.Droid.Views
 
         protected override void OnElementChanged(ElementChangedEventArgs<Components.MoviePlayView> e)
         {
-            // The player and texture view are created once per renderer, on its first element
-            // change.
+            // The texture view is created once per renderer, on its first element change; the
+            // player is created here and again for each new element after a release.
             if (Control == null)
             {
                 var textureView = new TextureView(Context);
@@ -60,8 +60,7 @@ namespace Lip.Player.Droid.Views
                 MessagingCenter.Unsubscribe<Components.MoviePlayView, double>(this, "SeekAll");
                 MessagingCenter.Unsubscribe<Components.MoviePlayView>(this, "Dispose");
 
-                // Releasing on element swap leaves player null, so later commands do nothing until
-                // a new renderer is created.
+                // Releasing on element swap leaves player null until a new element recreates it.
                 if (player != null)
                 {
                     player.Release();
@@ -72,6 +71,12 @@ namespace Lip.Player.Droid.Views
 
             if (e.NewElement != null)
             {
+                if (player == null && Control != null)
+                {
+                    player = new MoviePlayer(Context, this);
+                    player.SetTextureView(Control);
+                }
+
                 MessagingCenter.Subscribe<Components.MoviePlayView, string>(this, "SetSource", onSetSource);
                 MessagingCenter.Subscribe<Components.MoviePlayView, double>(this, "SetVolume", onSetVolume);
                 MessagingCenter.Subscribe<Components.MoviePlayView>(this, "FetchPosition", onFetchPosition);
