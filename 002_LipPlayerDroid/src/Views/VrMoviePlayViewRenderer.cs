@@ -55,7 +55,7 @@ namespace Lip.Player.Droid.Views
                 vrView.SetEGLConfigChooser(8, 8, 8, 8, 8, 0);
 
                 // Sustained performance mode is requested only when async reprojection could be
-                // enabled. It is switched off again when the old element goes away.
+                // enabled. It is switched off again when the element goes away without a successor.
                 if (vrView.SetAsyncReprojectionEnabled(true))
                 {
                     AndroidCompat.SetSustainedPerformanceMode(CrossCurrentActivity.Current.Activity, true);
@@ -84,15 +84,25 @@ namespace Lip.Player.Droid.Views
                 MessagingCenter.Unsubscribe<VrMoviePlayView, float>(this, "IncreaseInterLensDistance");
                 MessagingCenter.Unsubscribe<VrMoviePlayView, Point>(this, "SetRotation");
 
-                AndroidCompat.SetSustainedPerformanceMode(CrossCurrentActivity.Current.Activity, false);
-
-                // Releases the player before disposing it. viewerParams becomes null, so later
-                // lens-distance messages are ignored.
-                releaseRenderer();
-                if (vrView != null)
+                if (e.NewElement == null)
                 {
-                    vrView.Dispose();
-                    vrView = null;
+                    AndroidCompat.SetSustainedPerformanceMode(CrossCurrentActivity.Current.Activity, false);
+
+                    // Releases the player before disposing it. viewerParams becomes null, so later
+                    // lens-distance messages are ignored.
+                    releaseRenderer();
+                    if (vrView != null)
+                    {
+                        vrView.Dispose();
+                        vrView = null;
+                    }
+                }
+                else
+                {
+                    // The native view and scene renderer stay with this renderer; only the player goes.
+                    player?.Release();
+                    player?.Dispose();
+                    player = null;
                 }
             }
             if (e.NewElement != null)
@@ -147,6 +157,7 @@ namespace Lip.Player.Droid.Views
                             renderer = new SceneRenderer();
                             renderer.Mesh = Mesh.CreateSphericalMesh(12, 16, 16, Element.Mesh, Element.Texture);
                             renderer.Texture = new Texture();
+                            renderer.IsStereoMode = vrView.StereoModeEnabled;
                             renderer.OnSceneReady += (s, e) =>
                             {
                                 // 再生可能になってからプレイヤーにサーフィスをセットしないと再生できない
@@ -239,7 +250,10 @@ namespace Lip.Player.Droid.Views
                 {
                     // The renderer flag and the view's stereo mode are switched together so they
                     // always agree.
-                    renderer.IsStereoMode = isStereo;
+                    if (renderer != null)
+                    {
+                        renderer.IsStereoMode = isStereo;
+                    }
                     vrView.StereoModeEnabled = isStereo;
                 }
             });
