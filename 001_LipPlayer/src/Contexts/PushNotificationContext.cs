@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading.Tasks;
 using Lip.Player.api;
 using Lip.Player.Model;
@@ -42,7 +43,7 @@ namespace Lip.Player.Contexts
                                 SyncPath pathevent = SyncPaths.Event(long.Parse(eventID));
                                 // An unparsable date throws here and the whole notification is
                                 // ignored.
-                                DateTime serverTime = DateTime.Parse(update);
+                                DateTime serverTime = DateTime.Parse(update, CultureInfo.InvariantCulture);
 
                                 await Repositories.UpdateServerSuggestedTime(pathevent.Value, serverTime);
                                 await ContentsSyncTask.ForceSync(long.Parse(eventID));
@@ -54,7 +55,7 @@ namespace Lip.Player.Contexts
                             string update = dic["Update"];
                             if (update != null)
                             {
-                                DateTime serverTime = DateTime.Parse(update);
+                                DateTime serverTime = DateTime.Parse(update, CultureInfo.InvariantCulture);
                                 await Repositories.UpdateServerSuggestedTime(SyncPaths.Messages.Value, serverTime);
                                 await MessagesSyncTask.ForceSync();
                             }
@@ -65,7 +66,7 @@ namespace Lip.Player.Contexts
                             string update = dic["Update"];
                             if (update != null)
                             {
-                                DateTime serverTime = DateTime.Parse(update);
+                                DateTime serverTime = DateTime.Parse(update, CultureInfo.InvariantCulture);
                                 await Repositories.UpdateServerSuggestedTime(SyncPaths.Feeds.Value, serverTime);
                                 await FeedsSyncTask.ForceSync();
                             }
