@@ -82,9 +82,12 @@ namespace Lip.Player.Droid.Views
                     {
                         try
                         {
-                            // If Control is null or evaluation throws, reset is never set and the
-                            // returned task never finishes.
-                            Control?.EvaluateJavascript(script, new JavascriptCallback(r =>
+                            if (Control == null)
+                            {
+                                reset.Set();
+                                return;
+                            }
+                            Control.EvaluateJavascript(script, new JavascriptCallback(r =>
                             {
                                 response = r;
                                 reset.Set();
@@ -92,6 +95,7 @@ namespace Lip.Player.Droid.Views
                         }
                         catch
                         {
+                            reset.Set();
                         }
                     });
                     await System.Threading.Tasks.Task.Run(() => { reset.WaitOne(); });

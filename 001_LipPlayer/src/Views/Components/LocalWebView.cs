@@ -37,7 +37,7 @@ namespace Lip.Player.Views.Components
 
             // Refreshes Title from the loaded page after every completed navigation, and the
             // TwoWay binding passes it out.
-            Navigated += async (s, e) => { Title = await EvaluateJavaScriptAsync("document.title"); };
+            Navigated += async (s, e) => { try { Title = await EvaluateJavaScriptAsync("document.title"); } catch { } };
         }
 
         public Func<string, Task<string>> EvaluateJavascript
