@@ -137,6 +137,10 @@ namespace LipPlayer.Tests
             CrossGeolocator.Current.Position = new Position(35.632, 139.79);
             await PopupContext.Instance.UpdateAreas();
             Assert.Equal(new[] { "102/501/9001" }, PopupContext.Instance.CheckableAreaPaths);
+            // A fast update without a fix clears the position; the areas found for the last one still list.
+            CrossGeolocator.Current.Position = null;
+            await GeolocationContext.Instance.UpdateCurrentLocationFast();
+            Assert.Single(GeolocationContext.Instance.CheckableAreas);
 
             CrossGeolocator.Current.Position = new Position(35.635, 139.79);
             await PopupContext.Instance.UpdateAreas();

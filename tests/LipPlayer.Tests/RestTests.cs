@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Lip.Player.api;
@@ -53,9 +54,13 @@ namespace LipPlayer.Tests
                 Login.RequestAsync(new Login.Request { UserName = "taro@example.com", Password = "Passw0rd1" })));
         }
 
-        [Fact]
-        public async Task EventListSinceADateReturnsOnlyWhatChanged()
+        [Theory]
+        [InlineData("")]
+        [InlineData("th-TH")]
+        public async Task EventListSinceADateReturnsOnlyWhatChanged(string deviceCulture)
         {
+            // The server's date format holds on a device whose calendar is not Gregorian.
+            CultureInfo.CurrentCulture = new CultureInfo(deviceCulture);
             var since = await GetEvents.RequestAsync(new GetEvents.Request { Identify = "", UpdateDate = new DateTime(2025, 1, 1, 0, 0, 0, DateTimeKind.Local) });
             var again = await GetEvents.RequestAsync(new GetEvents.Request { Identify = "", UpdateDate = since.Content.CommonUpdateTime });
 

@@ -141,6 +141,22 @@ namespace LipPlayer.Tests
         }
 
         [Fact]
+        public void StackLayoutHoldsOneCellSizedRowPerItemOfTheLatestSource()
+        {
+            var stack = new TemplatedStackLayout { ItemTemplate = new DataTemplate(() => new Label()) };
+            var grid = (Grid)stack.Content;
+
+            // A second source before the first one's cells are added, then the size as XAML sets it.
+            stack.ItemsSource = new[] { "a", "b", "c" };
+            stack.ItemsSource = new[] { "d", "e" };
+            stack.CellSize = 48;
+            TestSupport.Run(() => Task.Delay(500));
+
+            Assert.Equal(new object[] { "d", "e" }, grid.Children.Select(c => c.BindingContext));
+            Assert.All(grid.RowDefinitions, row => Assert.Equal(48, row.Height.Value));
+        }
+
+        [Fact]
         public void TabBarRaisesTabSelectedWithTheTappedTab()
         {
             var bar = new Lip.Player.Views.Components.TabBar();
