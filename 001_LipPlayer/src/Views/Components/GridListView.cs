@@ -80,14 +80,14 @@ namespace Lip.Player.Views.Components
         /// </summary>
         static void OnItemsSourcePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (oldValue is INotifyCollectionChanged e0)
+            if (oldValue is INotifyCollectionChanged oldCollection)
             {
-                e0.CollectionChanged -= ((GridListView)bindable).OnItemsSourceCollectionChanged;
+                oldCollection.CollectionChanged -= ((GridListView)bindable).OnItemsSourceCollectionChanged;
             }
 
-            if (newValue is INotifyCollectionChanged e)
+            if (newValue is INotifyCollectionChanged newCollection)
             {
-                e.CollectionChanged += ((GridListView)bindable).OnItemsSourceCollectionChanged;
+                newCollection.CollectionChanged += ((GridListView)bindable).OnItemsSourceCollectionChanged;
             }
             ((GridListView)bindable).arrangeItems();
         }
@@ -151,8 +151,8 @@ namespace Lip.Player.Views.Components
                 1.0,
                 propertyChanged: (BindableObject bindable, object oldValue, object newValue) =>
                 {
-                    ((GridListView)bindable).CellAspectRatio = (double)newValue;
                     var glv = (GridListView)bindable;
+                    glv.CellAspectRatio = (double)newValue;
                     glv.cellHeight = glv.cellWidth / (double)newValue;
                     glv.arrangeItems();
                     glv.updateVisibleRange();
@@ -259,15 +259,15 @@ namespace Lip.Player.Views.Components
         /// 0.
         /// </summary>
         Queue<View> cachedViews = new Queue<View>();
-        RowDefinitionCollection cvs;
+        RowDefinitionCollection rowDefinitions;
         public RowDefinitionCollection RowDefinitions
         {
-            get => cvs;
+            get => rowDefinitions;
             private set
             {
-                if (object.Equals(cvs, value)) return;
+                if (object.Equals(rowDefinitions, value)) return;
 
-                cvs = value;
+                rowDefinitions = value;
                 OnPropertyChanged(nameof(RowDefinitions));
             }
         }
@@ -441,12 +441,12 @@ namespace Lip.Player.Views.Components
         {
             if (Width <= 0)
                 return;
-            var bgc = gridColumns;
-            var bcw = cellWidth;
+            var oldColumns = gridColumns;
+            var oldCellWidth = cellWidth;
             gridColumns = Math.Max(MinColumns, Math.Min(MaxColumns, (int)(Width / MinCellWidth)));
             cellWidth = (Width - CellSpacing * (gridColumns - 1)) / (double)gridColumns;
             cellHeight = cellWidth / CellAspectRatio;
-            if(bgc != gridColumns || bcw != cellWidth)
+            if(oldColumns != gridColumns || oldCellWidth != cellWidth)
             {
                 arrangeItems();
                 updateVisibleRange();
@@ -464,14 +464,14 @@ namespace Lip.Player.Views.Components
         {
             if (Width <= 0 || Height <= 0)
                 return;
-            var rhh = visibleRowHead;
-            var rtt = visibleRowTail;
+            var oldHead = visibleRowHead;
+            var oldTail = visibleRowTail;
             var headHeight = header?.Height ?? 0;
             var header_top = scrollView.ScrollY - headHeight;
             var header_bottom = header_top + scrollView.Height;
             visibleRowHead = (int)((header_top) / cellHeight);
             visibleRowTail = (int)Math.Ceiling((header_bottom) / cellHeight);
-            if (rhh != visibleRowHead || rtt != visibleRowTail)
+            if (oldHead != visibleRowHead || oldTail != visibleRowTail)
             {
                 updateVisible();
             }
@@ -588,7 +588,7 @@ namespace Lip.Player.Views.Components
             ItemArranged?.Invoke(this, new EventArgs());
         }
 
-        async Task cvt()
+        async Task computeColumnsLater()
         {
             await Task.Delay(200);
             Device.BeginInvokeOnMainThread(() => ComputeColumns());
