@@ -111,15 +111,13 @@ namespace Lip.Player.Contexts
             try
             {
                 Plugin.Geolocator.CrossGeolocator.Current.DesiredAccuracy = isHigh ? 50 : 100;
-                var position = await Plugin.Geolocator.CrossGeolocator.Current.GetPositionAsync(
+                return await Plugin.Geolocator.CrossGeolocator.Current.GetPositionAsync(
                     TimeSpan.FromSeconds(isHigh ? 15 : 10), null, false);
-                return position;
             }
             catch (Exception e)
             {
             }
-            var position2 = await Plugin.Geolocator.CrossGeolocator.Current.GetLastKnownLocationAsync();
-            return position2;
+            return await Plugin.Geolocator.CrossGeolocator.Current.GetLastKnownLocationAsync();
         }
 
         public async Task<bool> UpdateAreas(bool skipUpdateLocation = false)

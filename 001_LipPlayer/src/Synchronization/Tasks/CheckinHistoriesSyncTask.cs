@@ -77,8 +77,7 @@ namespace Lip.Player.Synchronization.Tasks
 
             SynchronizationTaskUtil.Enqueue(MyEventsSyncTask.Create(), QueuePriority.Medium);
 
-            var serverResult = await GetCheckinHistories.RequestAsync(updateData.ServerDataTime);
-            var resHist = serverResult;
+            var resHist = await GetCheckinHistories.RequestAsync(updateData.ServerDataTime);
             if (resHist?.Content?.State == "OK")
             {
                 await Repositories.Exclusive(() =>

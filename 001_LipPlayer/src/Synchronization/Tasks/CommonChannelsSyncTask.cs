@@ -50,8 +50,7 @@ namespace Lip.Player.Synchronization.Tasks
 
         protected override async Task execute()
         {
-            var serverResult = await GetMyChannels.RequestAsyncWithoutIdenify(null);
-            var response = serverResult;
+            var response = await GetMyChannels.RequestAsyncWithoutIdenify(null);
             if (response?.Content?.State == "OK")
             {
                 await Repositories.Exclusive(() =>

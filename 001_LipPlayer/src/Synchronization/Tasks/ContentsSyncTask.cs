@@ -63,8 +63,7 @@ namespace Lip.Player.Synchronization.Tasks
 
         protected override async Task execute()
         {
-            var serverResult = await GetContents.RequestAsync(eventID, updateData.ServerDataTime);
-            var response = serverResult;
+            var response = await GetContents.RequestAsync(eventID, updateData.ServerDataTime);
             if (response?.Content?.State == "OK")
             {
                 await Repositories.Exclusive(() =>

@@ -59,13 +59,12 @@ namespace Lip.Player.Synchronization.Tasks
 
         protected override async Task execute()
         {
-            var serverResult = await GetEvents.RequestAsync(new GetEvents.Request()
+            var response = await GetEvents.RequestAsync(new GetEvents.Request()
             {
                 Identify = Repositories.Identify ?? "",
                 UpdateDate = updateDataCommon.ServerDataTime,
                 IdentUpdateDate = updateDataIndividual.ServerDataTime,
             });
-            var response = serverResult;
             if (response?.Content?.State == "OK")
             {
                 await Repositories.Exclusive(() =>

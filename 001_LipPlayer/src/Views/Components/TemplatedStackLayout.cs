@@ -184,8 +184,7 @@ namespace Lip.Player.Views.Components
             {
                 if (cachedViews.Count > 0)
                 {
-                    var cached = cachedViews.Dequeue();
-                    return cached;
+                    return cachedViews.Dequeue();
                 }
                 return this.ItemTemplate.CreateContent() as View;
             }
