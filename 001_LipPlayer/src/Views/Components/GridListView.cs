@@ -80,14 +80,14 @@ namespace Lip.Player.Views.Components
         /// </summary>
         static void OnItemsSourcePropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (oldValue is INotifyCollectionChanged e0)
+            if (oldValue is INotifyCollectionChanged oldCollection)
             {
-                e0.CollectionChanged -= ((GridListView)bindable).OnItemsSourceCollectionChanged;
+                oldCollection.CollectionChanged -= ((GridListView)bindable).OnItemsSourceCollectionChanged;
             }
 
-            if (newValue is INotifyCollectionChanged e)
+            if (newValue is INotifyCollectionChanged newCollection)
             {
-                e.CollectionChanged += ((GridListView)bindable).OnItemsSourceCollectionChanged;
+                newCollection.CollectionChanged += ((GridListView)bindable).OnItemsSourceCollectionChanged;
             }
             ((GridListView)bindable).arrangeItems();
         }
@@ -151,7 +151,11 @@ namespace Lip.Player.Views.Components
                 1.0,
                 propertyChanged: (BindableObject bindable, object oldValue, object newValue) =>
                 {
-                    ((GridListView)bindable).CellAspectRatio = (double)newValue;
+                    var glv = (GridListView)bindable;
+                    glv.CellAspectRatio = (double)newValue;
+                    glv.cellHeight = glv.cellWidth / (double)newValue;
+                    glv.arrangeItems();
+                    glv.updateVisibleRange();
                 });
 
         public double CellAspectRatio
@@ -177,6 +181,7 @@ namespace Lip.Player.Views.Components
                 propertyChanged: (BindableObject bindable, object oldValue, object newValue) =>
                 {
                     ((GridListView)bindable).MinCellWidth = (double)newValue;
+                    ((GridListView)bindable).ComputeColumns();
                 });
 
         public double MinCellWidth
@@ -202,6 +207,7 @@ namespace Lip.Player.Views.Components
                 propertyChanged: (BindableObject bindable, object oldValue, object newValue) =>
                 {
                     ((GridListView)bindable).MinColumns = (int)newValue;
+                    ((GridListView)bindable).ComputeColumns();
                 });
 
         /// <summary>
@@ -231,6 +237,7 @@ namespace Lip.Player.Views.Components
                 propertyChanged: (BindableObject bindable, object oldValue, object newValue) =>
                 {
                     ((GridListView)bindable).MaxColumns = (int)newValue;
+                    ((GridListView)bindable).ComputeColumns();
                 });
 
         public int MaxColumns
@@ -252,15 +259,15 @@ namespace Lip.Player.Views.Components
         /// 0.
         /// </summary>
         Queue<View> cachedViews = new Queue<View>();
-        RowDefinitionCollection cvs;
+        RowDefinitionCollection rowDefinitions;
         public RowDefinitionCollection RowDefinitions
         {
-            get => cvs;
+            get => rowDefinitions;
             private set
             {
-                if (object.Equals(cvs, value)) return;
+                if (object.Equals(rowDefinitions, value)) return;
 
-                cvs = value;
+                rowDefinitions = value;
                 OnPropertyChanged(nameof(RowDefinitions));
             }
         }
@@ -434,12 +441,12 @@ namespace Lip.Player.Views.Components
         {
             if (Width <= 0)
                 return;
-            var bgc = gridColumns;
-            var bcw = cellWidth;
+            var oldColumns = gridColumns;
+            var oldCellWidth = cellWidth;
             gridColumns = Math.Max(MinColumns, Math.Min(MaxColumns, (int)(Width / MinCellWidth)));
-            cellWidth = Width / (double)gridColumns;
+            cellWidth = (Width - CellSpacing * (gridColumns - 1)) / (double)gridColumns;
             cellHeight = cellWidth / CellAspectRatio;
-            if(bgc != gridColumns || bcw != cellWidth)
+            if(oldColumns != gridColumns || oldCellWidth != cellWidth)
             {
                 arrangeItems();
                 updateVisibleRange();
@@ -457,14 +464,14 @@ namespace Lip.Player.Views.Components
         {
             if (Width <= 0 || Height <= 0)
                 return;
-            var rhh = visibleRowHead;
-            var rtt = visibleRowTail;
+            var oldHead = visibleRowHead;
+            var oldTail = visibleRowTail;
             var headHeight = header?.Height ?? 0;
             var header_top = scrollView.ScrollY - headHeight;
             var header_bottom = header_top + scrollView.Height;
             visibleRowHead = (int)((header_top) / cellHeight);
             visibleRowTail = (int)Math.Ceiling((header_bottom) / cellHeight);
-            if (rhh != visibleRowHead || rtt != visibleRowTail)
+            if (oldHead != visibleRowHead || oldTail != visibleRowTail)
             {
                 updateVisible();
             }
@@ -511,7 +518,10 @@ namespace Lip.Player.Views.Components
                 Dictionary<object, View> dicViews = new Dictionary<object, View>();
                 foreach (var e in cells.Where(ci => ci.View != null))
                 {
-                    dicViews[e.Data] = e.View;
+                    if (dicViews.ContainsKey(e.Data))
+                        detachView(e.View);
+                    else
+                        dicViews[e.Data] = e.View;
                 }
 
                 List<CellInfo> ncells = new List<CellInfo>();
@@ -542,14 +552,14 @@ namespace Lip.Player.Views.Components
                     gcds.Add(new ColumnDefinition { Width = new GridLength(cellWidth) });
                 }
                 var grds = new RowDefinitionCollection();
-                // The header row is sized from HeightRequest. It is 0 high when there is no
-                // header, and item rows still start at row 1.
-                grds.Add(new RowDefinition { Height = new GridLength(header?.HeightRequest ?? 0) });
+                // The header row is sized from HeightRequest, or to fit when it is unset. It is 0
+                // high when there is no header, and item rows still start at row 1.
+                grds.Add(new RowDefinition { Height = (header != null && header.HeightRequest < 0) ? GridLength.Auto : new GridLength(header?.HeightRequest ?? 0) });
                 for (int i = 0; i < garranger.Rows; i++)
                 {
                     grds.Add(new RowDefinition { Height = new GridLength(cellHeight) });
                 }
-                grds.Add(new RowDefinition { Height = new GridLength(footer?.HeightRequest ?? 0) });
+                grds.Add(new RowDefinition { Height = (footer != null && footer.HeightRequest < 0) ? GridLength.Auto : new GridLength(footer?.HeightRequest ?? 0) });
                 grid.ColumnDefinitions = gcds;
                 grid.RowDefinitions = grds;
 
@@ -578,7 +588,7 @@ namespace Lip.Player.Views.Components
             ItemArranged?.Invoke(this, new EventArgs());
         }
 
-        async Task cvt()
+        async Task computeColumnsLater()
         {
             await Task.Delay(200);
             Device.BeginInvokeOnMainThread(() => ComputeColumns());
