@@ -113,7 +113,6 @@ namespace Lip.Player.Views.Components
                 if (CellAspectRatio == value)
                     return;
                 SetValue(CellAspectRatioProperty, value);
-                arrangeItems();
                 OnPropertyChanged(nameof(CellAspectRatio));
             }
         }

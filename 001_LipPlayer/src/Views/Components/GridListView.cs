@@ -167,7 +167,6 @@ namespace Lip.Player.Views.Components
                     return;
 
                 SetValue(CellAspectRatioProperty, value);
-                arrangeItems();
                 OnPropertyChanged(nameof(CellAspectRatio));
             }
         }
