@@ -95,6 +95,10 @@ namespace LipPlayer.Tests
 
             await GeofenceUtil.RemoveGeofences();
             Assert.Empty(LocationServices.GetGeofencingClient(AndroidApp.Context).Geofences);
+
+            // No area with time left: nothing is registered, and nothing fails.
+            await GeofenceUtil.UpdateGeofences(new[] { area(9103, 300, now.AddHours(-1)) });
+            Assert.Empty(LocationServices.GetGeofencingClient(AndroidApp.Context).Geofences);
         }
 
         [Fact]

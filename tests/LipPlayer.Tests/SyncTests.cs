@@ -57,6 +57,22 @@ namespace LipPlayer.Tests
         }
 
         [Fact]
+        public async Task ContentsSyncStoresAnEventsContentsAndThenAsksOnlyForChanges()
+        {
+            await Repositories.Credential.RemoveAsync();
+            await Repositories.ClearLastSyncTime(SyncPaths.Events.Value);
+            await EventsSyncTask.Create().ExecuteAsync();
+
+            await ContentsSyncTask.ForceSync(101);
+            Assert.NotNull(await Repositories.Contents.GetAsync("101/C1002"));
+
+            // Unchanged on the server since the last pull, so the next one leaves it out.
+            await Repositories.Contents.RemoveAsync("101/C1002");
+            await ContentsSyncTask.ForceSync(101);
+            Assert.Null(await Repositories.Contents.GetAsync("101/C1002"));
+        }
+
+        [Fact]
         public async Task CheckinHistoriesSyncUploadsALocalCheckinAndThenHoldsItAsNotLocal()
         {
             await login();

@@ -66,6 +66,7 @@ namespace Lip.Player.Droid.Services
             // A geofence also fires at registration if the device is already inside it.
             requestBuilder.SetInitialTrigger(GeofencingRequest.InitialTriggerEnter);
             var now = DateTime.UtcNow;
+            var added = false;
             foreach (var location in locations)
             {
                 // Areas lacking either date are skipped.
@@ -94,12 +95,18 @@ namespace Lip.Player.Droid.Services
                             .SetNotificationResponsiveness(NotificationResponsivness)
                             .Build();
                         requestBuilder.AddGeofence(geofence);
+                        added = true;
                     }
                 }
             }
 
+            // Build throws when no geofence was added, for example when every area has expired, so
+            // nothing is registered then.
+            if (!added)
+            {
+                return;
+            }
             var geofencingClient = LocationServices.GetGeofencingClient(Plugin.CurrentActivity.CrossCurrentActivity.Current.AppContext);
-            // Build throws when no geofence was added, for example when every area has expired.
             await geofencingClient.AddGeofencesAsync(requestBuilder.Build(), GeofencePendingIntent);
         }
 

@@ -73,6 +73,7 @@ namespace Lip.Player.Synchronization.Tasks
                     updateContents(response.Content.Contents ?? new List<GetContents.Content>()).Wait();
                     updateEvent(response.Content.Contents ?? new List<GetContents.Content>()).Wait();
                 });
+                updateData.ServerDataTime = response.Content.UpdateDate;
             }
 
             updateData.LastSyncLocalTime = DateTime.UtcNow;

@@ -34,9 +34,11 @@ namespace Lip.Player.Views.PopupNotifications
                 if (needsBottomClearlance == value)
                     return;
                 needsBottomClearlance = value;
-                // BottomClearance is derived from this flag, so its change is raised too.
-                // Otherwise bindings to it would keep the old value.
+                // BottomClearance is derived from this flag, and each popup's DisplayHeight from
+                // that, so their changes are raised too. Otherwise bindings to them would keep the
+                // old value.
                 OnPropertyChanged(nameof(BottomClearance));
+                OnPropertyChanged("DisplayHeight");
                 OnPropertyChanged(nameof(NeedsBottomClearlance));
             }
         }
